@@ -62,7 +62,10 @@ namespace QueuingSystemSDK
             }
             var conn = new SqliteConnection(connString);
             conn.Open();
-            new SqliteCommand("PRAGMA busy_timeout = 5000", conn).ExecuteNonQuery();
+            using (var cmd = new SqliteCommand("PRAGMA busy_timeout = 5000", conn))
+            {
+                cmd.ExecuteNonQuery();
+            }
             return conn;
         }
 
@@ -80,16 +83,18 @@ namespace QueuingSystemSDK
         public static int ExecuteNonQuery(string sql, params object[] values)
         {
             using (var conn = Open())
+            using (var cmd = Command(conn, sql, values))
             {
-                return Command(conn, sql, values).ExecuteNonQuery();
+                return cmd.ExecuteNonQuery();
             }
         }
 
         public static object ExecuteScalar(string sql, params object[] values)
         {
             using (var conn = Open())
+            using (var cmd = Command(conn, sql, values))
             {
-                return Command(conn, sql, values).ExecuteScalar();
+                return cmd.ExecuteScalar();
             }
         }
 
@@ -98,7 +103,8 @@ namespace QueuingSystemSDK
         {
             var list = new List<T>();
             using (var conn = Open())
-            using (var reader = Command(conn, sql, values).ExecuteReader())
+            using (var cmd = Command(conn, sql, values))
+            using (var reader = cmd.ExecuteReader())
             {
                 while (reader.Read())
                 {
@@ -123,7 +129,8 @@ namespace QueuingSystemSDK
         private static List<string> Columns(string table)
         {
             using (var conn = Open())
-            using (var reader = new SqliteCommand("PRAGMA table_info([" + table + "])", conn).ExecuteReader())
+            using (var cmd = new SqliteCommand("PRAGMA table_info([" + table + "])", conn))
+            using (var reader = cmd.ExecuteReader())
             {
                 var names = new List<string>();
                 while (reader.Read())
