@@ -10,7 +10,7 @@ using System.ComponentModel;
 using QueuingSystemSDK;
 using BaiShuiSDK.Response;
 using log4net;
-using SocketHelper;
+using static SocketHelper;
 using MessageBox = HandyControl.Controls.MessageBox;
 using Window = System.Windows.Window;
 using System.Drawing;
