@@ -1668,6 +1668,49 @@ namespace CallClient
         /// <param name="sender"></param>
         /// <param name="e"></param>
 
+        /// <summary>
+        /// 业务转移：在本窗口的业务中选择一项，当前票号转为该业务的新票排队，本次办理结束
+        /// </summary>
+        private void BtnTransfer_Click(object sender, EventArgs e)
+        {
+            if (CurrentTicket == null || CurrentBusiness == null)
+            {
+                return;
+            }
+            ContextMenuStrip menu = new ContextMenuStrip();
+            foreach (business target in CurrentBusiness)
+            {
+                menu.Items.Add(target.NAME, null, (s, ev) => TransferTo(target));
+            }
+            menu.Show(this.ToolStrip, BtnTransfer.Bounds.Left, BtnTransfer.Bounds.Bottom);
+        }
+
+        private void TransferTo(business target)
+        {
+            if (MessageBox.Show(string.Format("您要把{0}转移至【{1}】办理,确定吗？", CurrentTicket.TKT_ID, target.NAME), "确认", MessageBoxButtons.YesNo) != DialogResult.Yes)
+            {
+                return;
+            }
+            //不允许转移因转移而创建的ticket超过2次
+            if (CurrentTicket.IS_TRANSFER == 1 && CurrentTicket.TRANSFER_FROM > 0)
+            {
+                var lastTicket = new ticket(CurrentTicket.TRANSFER_FROM.Value);
+                if (lastTicket.IS_TRANSFER == 1 && lastTicket.TRANSFER_FROM > 0)
+                {
+                    MessageBox.Show(string.Format("{0}已被转移达到2次，不允许继续转移。", CurrentTicket.TKT_ID), "提示");
+                    return;
+                }
+            }
+            var t = new ticket(CurrentTicket.UID.Value) { UID = null, STATUS = 0, WIN_ID = null, EMP_UID = null, IS_TRANSFER = 1, BIZ_UID = target.UID, TRANSFER_FROM = CurrentTicket.UID, START_TIME = null, END_TIME = null, IS_LINK = 0, IS_AUTO = 0 };
+            var newUid = t.Add();
+            if (t.TicketVerify != null)
+            {
+                new ticket_verify(CurrentTicket.UID.Value) { TKT_UID = newUid }.Add();
+            }
+            WPF.Utils.Info(string.Format("{0}已转移至【{1}】办理", CurrentTicket.TKT_ID, target.NAME));
+            BtnEnd_Click(null, null);
+        }
+
         private void BtnEnd_Click(object sender, EventArgs e)
         {
             this.SetButtonActive(this.BtnEnd);
