@@ -44,7 +44,9 @@ namespace CallClient.WPF
 
         private void Login_Closing(object sender, CancelEventArgs e)
         {
-            if (employee != null)
+            // After a successful login the main bar is the main window and the employee stays
+            // logged in.
+            if (employee != null && Application.Current.MainWindow == this)
             {
                 employee.STATUS = 0;
                 employee.Update();
@@ -561,8 +563,8 @@ namespace CallClient.WPF
                         {
                             emp.NSFWID = nsfwid;
                             emp.Update();
-                            isNew = false;
                         }
+                        isNew = false;
                         employee = emp;
                     }
                 }

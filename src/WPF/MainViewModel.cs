@@ -136,7 +136,15 @@ namespace CallClient.WPF
         public ticket CurrentTicket
         {
             get => GetValue(() => CurrentTicket);
-            set => SetValue(() => CurrentTicket, value);
+            set
+            {
+                // Calls are counted per ticket: the first call of each ticket is the first call.
+                if (value != CurrentTicket)
+                {
+                    CallRepeatCount = 0;
+                }
+                SetValue(() => CurrentTicket, value);
+            }
         }
         public employee CurrentEmployee
         {
@@ -1040,7 +1048,7 @@ namespace CallClient.WPF
                         {
                             try
                             {
-                                var toInsert = new ticket_verify(t.TicketVerify.UID)
+                                var toInsert = new ticket_verify(CurrentTicket.UID.Value)
                                 {
                                     TKT_UID = newUid
                                 };

@@ -35,6 +35,12 @@ namespace CallClient.WPF
 
         private BackgroundWorker loadWorker = new BackgroundWorker();
 
+        public TaxerInfoViewModel()
+        {
+            loadWorker.DoWork += loadWorker_DoWork;
+            loadWorker.RunWorkerCompleted += loadWorker_RunWorkerCompleted;
+        }
+
         public WebBrowser Browser;
 
         public IDCard Card;
