@@ -25,6 +25,7 @@ namespace CallClient.Tests
         [Fact]
         public void ListsTodaysTicketsOfTheEmployeeAndWindowWithTheirLinks()
         {
+            Ui.Start();
             TestDb.Fresh();
             TestDb.Exec("INSERT INTO window (NAME) VALUES ('1号窗口'); INSERT INTO business (NAME) VALUES ('发票'), ('登记');"
                 + "INSERT INTO window_business (WIN_UID, BIZ_UID) VALUES (1, 1); INSERT INTO employee (USERNAME, NAME) VALUES ('zs', '张三');");

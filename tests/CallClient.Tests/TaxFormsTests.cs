@@ -25,7 +25,7 @@ namespace CallClient.Tests
             api = StandInServices.Program.StartHttp(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "taxapi"));
             TestDb.Fresh();
             TestDb.Setting("REALNAME_CHECK_API", apiUrl);
-            Ui.Dialogs.Clear();
+            Ui.Start();
         }
 
         public void Dispose()

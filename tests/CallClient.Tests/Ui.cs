@@ -15,6 +15,14 @@ namespace CallClient.Tests
         /// <summary>The texts of the message boxes answered while Pump ran.</summary>
         public static readonly List<string> Dialogs = new List<string>();
 
+        /// <summary>Makes the test's thread the windows' UI thread: background workers then
+        /// report back to it (xunit's own context would run their completions elsewhere).</summary>
+        public static void Start()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Dialogs.Clear();
+        }
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
