@@ -125,6 +125,21 @@ namespace QueuingSystemSDK
             return list;
         }
 
+        /// <summary>Fills the entity from the first row the SELECT gives; false when there is none.</summary>
+        public static bool Load<T>(T entity, string sql, params object[] values) where T : new()
+        {
+            T row = Query<T>(sql, values).FirstOrDefault();
+            if (row == null)
+            {
+                return false;
+            }
+            foreach (var prop in typeof(T).GetProperties().Where(p => p.CanWrite))
+            {
+                prop.SetValue(entity, prop.GetValue(row));
+            }
+            return true;
+        }
+
         /// <summary>The columns of a table, read from the database.</summary>
         private static List<string> Columns(string table)
         {

@@ -8,10 +8,15 @@ namespace QueuingSystemSDK
 {
     public static class UpdateHelper
     {
-        /// <summary>With force, the package is installed even when it isn't newer. Throws when
-        /// the server can't be asked or the package can't be had.</summary>
+        /// <summary>Nothing when no update address is set. With force, the package is installed
+        /// even when it isn't newer. Throws when the server can't be asked or the package can't
+        /// be had.</summary>
         public static void RunCheck(string url, Version current, bool force)
         {
+            if (string.IsNullOrWhiteSpace(url))
+            {
+                return;
+            }
             var reply = JsonUtils.JsonDeserialize<ApiResponse<VersionsPackage>>(HttpUtils.Get(url));
             if (reply == null || reply.code != 0 || reply.data == null || (!force && new Version(reply.data.version) <= current))
             {

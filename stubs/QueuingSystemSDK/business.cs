@@ -1,6 +1,5 @@
 // Stand-in for the queuing system SDK's business entities: rows of [business] and [window_business].
 using System.Collections.Generic;
-using System.Linq;
 
 namespace QueuingSystemSDK
 {
@@ -18,13 +17,7 @@ namespace QueuingSystemSDK
 
         public business(int uid)
         {
-            var row = DbHelperSQL.Query<business>("SELECT * FROM [business] WHERE UID = @p0", uid).FirstOrDefault();
-            if (row != null)
-            {
-                UID = row.UID;
-                NAME = row.NAME;
-                ENABLED = row.ENABLED;
-            }
+            DbHelperSQL.Load(this, "SELECT * FROM [business] WHERE UID = @p0", uid);
         }
 
         /// <summary>The businesses that fit the where text; with cached, the list an earlier

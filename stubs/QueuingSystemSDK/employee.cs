@@ -1,6 +1,5 @@
 // Stand-in for the queuing system SDK's employee entity: one row of [employee].
 using System.Collections.Generic;
-using System.Linq;
 
 namespace QueuingSystemSDK
 {
@@ -28,14 +27,7 @@ namespace QueuingSystemSDK
         /// <summary>Loads the employee of that user name; UID stays 0 when there is none.</summary>
         public employee(string username)
         {
-            var row = DbHelperSQL.Query<employee>("SELECT * FROM [employee] WHERE USERNAME = @p0", username).FirstOrDefault();
-            if (row != null)
-            {
-                foreach (var prop in typeof(employee).GetProperties())
-                {
-                    prop.SetValue(this, prop.GetValue(row));
-                }
-            }
+            DbHelperSQL.Load(this, "SELECT * FROM [employee] WHERE USERNAME = @p0", username);
         }
 
         public static List<employee> GetList(string where)

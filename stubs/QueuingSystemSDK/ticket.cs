@@ -86,14 +86,9 @@ namespace QueuingSystemSDK
         /// <summary>Loads the ticket with its business and verify data; UID stays null when there is no such ticket.</summary>
         public ticket(int uid)
         {
-            var row = DbHelperSQL.Query<ticket>("SELECT * FROM " + WithVerify + " WHERE UID = @p0", uid).FirstOrDefault();
-            if (row == null)
+            if (!DbHelperSQL.Load(this, "SELECT * FROM " + WithVerify + " WHERE UID = @p0", uid))
             {
                 return;
-            }
-            foreach (var prop in typeof(ticket).GetProperties().Where(p => p.CanWrite))
-            {
-                prop.SetValue(this, prop.GetValue(row));
             }
             if (BIZ_UID.HasValue)
             {

@@ -1,7 +1,5 @@
 // Stand-in for the queuing system SDK's ticket_verify entity: the person verified when the
 // ticket was taken (one row of [ticket_verify]).
-using System.Linq;
-
 namespace QueuingSystemSDK
 {
     public class ticket_verify
@@ -22,14 +20,7 @@ namespace QueuingSystemSDK
         /// <summary>Loads the verify data of a ticket; UID stays 0 when it has none.</summary>
         public ticket_verify(int ticketUid)
         {
-            var row = DbHelperSQL.Query<ticket_verify>("SELECT * FROM [ticket_verify] WHERE TKT_UID = @p0 ORDER BY UID", ticketUid).FirstOrDefault();
-            if (row != null)
-            {
-                foreach (var prop in typeof(ticket_verify).GetProperties())
-                {
-                    prop.SetValue(this, prop.GetValue(row));
-                }
-            }
+            DbHelperSQL.Load(this, "SELECT * FROM [ticket_verify] WHERE TKT_UID = @p0 ORDER BY UID", ticketUid);
         }
 
         public int Add()
