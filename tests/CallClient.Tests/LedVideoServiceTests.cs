@@ -35,6 +35,22 @@ namespace CallClient.Tests
         }
 
         [Fact]
+        public void HallScreensComeFromTheWindowsMappingElseFromTheSettingsListsPaddedToTheLongest()
+        {
+            TestDb.Fresh();
+            LedVideoService.CurrentWindow = new window { UID = 1, NAME = "3号窗口" };
+            Assert.Empty(LedVideoService.GetZHClients());
+
+            TestDb.Setting("LED_ZONGHE_USE", "1");
+            TestDb.Setting("LED_ZONGHE_SERIAL", "1,2");
+            TestDb.Setting("LED_ZONGHE_COM", "COM3");
+            Assert.Equal(new[] { "COM3,1/CK16A", "COM3,2/CK16A" }, LedVideoService.GetZHClients().Select(c => c.Address + "/" + c.Driver));
+
+            TestDb.Exec("INSERT INTO window_service (WIN_UID, SERVICE_TYPE, LED_ADDRESS, LED_DRIVER) VALUES (1, @p0, '127.0.0.1:6000', 'SOCKET')", (int)ServiceType.综合服务);
+            Assert.Equal(new[] { "127.0.0.1:6000/SOCKET" }, LedVideoService.GetZHClients().Select(c => c.Address + "/" + c.Driver));
+        }
+
+        [Fact]
         public void WindowLedTextAndSpokenCallReachTheServiceOnlyWhileTheWindowLedIsOn()
         {
             TestDb.Fresh();

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -35,7 +36,7 @@ namespace CallClient.Tests
         }
 
         [Fact]
-        public void TicketInfoShowsThePersonPhoneAndLinkedCompaniesWithTheirWarnings()
+        public void TicketInfoShowsThePersonPhoneAndLinkedCompaniesWithTheirWarningsAndTakesANewPhone()
         {
             var form = new TicketInfoForm();
             form.Show();
@@ -54,6 +55,22 @@ namespace CallClient.Tests
             Assert.Equal(Color.Empty, rows[1].DefaultCellStyle.BackColor);
             Assert.Equal(Color.Red, rows[2].DefaultCellStyle.BackColor);
             Assert.Equal("关联企业(1/3)", Ui.Field<ToolStripButton>(form, "BtnNotice").Text);
+
+            // Real-name collection: the clerk types the phone in the dialog, the form shows it.
+            var answer = new Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<TaxTrueNameCaiji>().FirstOrDefault();
+                if (dialog != null)
+                {
+                    answer.Stop();
+                    Ui.Field<TextBox>(dialog, "TxtPhone").Text = "13811112222";
+                    Ui.Field<Button>(dialog, "BtnOk").PerformClick();
+                }
+            };
+            answer.Start();
+            typeof(TicketInfoForm).GetMethod("BtnCaiji_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            Assert.Equal("13811112222", Ui.Field<Label>(form, "lblCard").Text);
             form.Dispose();
         }
 
