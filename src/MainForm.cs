@@ -1660,15 +1660,6 @@ namespace CallClient
         }
 
         /// <summary>
-        /// 结束办理按钮
-        /// 
-        /// 点击 “结束”按钮后
-        /// 
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-
-        /// <summary>
         /// 业务转移：在本窗口的业务中选择一项，当前票号转为该业务的新票排队，本次办理结束
         /// </summary>
         private void BtnTransfer_Click(object sender, EventArgs e)
@@ -1710,6 +1701,15 @@ namespace CallClient
             WPF.Utils.Info(string.Format("{0}已转移至【{1}】办理", CurrentTicket.TKT_ID, target.NAME));
             BtnEnd_Click(null, null);
         }
+
+        /// <summary>
+        /// 结束办理按钮
+        /// 
+        /// 点击 “结束”按钮后
+        /// 
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
 
         private void BtnEnd_Click(object sender, EventArgs e)
         {

@@ -3,7 +3,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.IO;
 
 namespace QueuingSystemSDK
 {
@@ -20,7 +19,7 @@ namespace QueuingSystemSDK
 
         public Image GetImageFromBase64(string base64)
         {
-            return string.IsNullOrEmpty(base64) ? null : Image.FromStream(new MemoryStream(Convert.FromBase64String(base64)));
+            return ResourceHelper.Base64ToBitmap(base64);
         }
 
         /// <summary>A copy of the template (or a blank card) with the card's fields drawn on it.</summary>
