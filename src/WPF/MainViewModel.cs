@@ -111,6 +111,7 @@ namespace CallClient.WPF
             CALL_NOTIFY_SMS = SystemControl.Get("CALL_NOTIFY_SMS", "");
             CALL_TRANSFER = SystemControl.Get("CALL_TRANSFER", "0");
             BS_SWJG_MC = SystemControl.Get("BS_SWJG_MC", "税务局");
+            rankSecond = Convert.ToInt32(SystemControl.Get("RANK_WAIT_SECONDS", "15"));
 
             CallWorker.DoWork += CallWorker_DoWork;
             CallWorker.RunWorkerCompleted += CallWorker_RunWorkerCompleted;
@@ -649,8 +650,8 @@ namespace CallClient.WPF
                 {
                     if (CurrentTicket != null)
                     {
-                        Read(CurrentTicket);
                         CallRepeatCount++;
+                        Read(CurrentTicket);
                     }
                     if (RankMode == 1)
                     {
