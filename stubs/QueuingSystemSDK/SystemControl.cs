@@ -14,14 +14,23 @@ namespace QueuingSystemSDK
             return value == null || value == DBNull.Value ? null : Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
+        /// <summary>The setting's value, or the default when it isn't set or the settings can't be read yet
+        /// (no connection string, or a new database whose tables aren't made).</summary>
         public static string Get(string key, string defaultValue)
         {
-            return Get(key) ?? defaultValue;
+            try
+            {
+                return Get(key) ?? defaultValue;
+            }
+            catch (Exception)
+            {
+                return defaultValue;
+            }
         }
 
         public static int Get(string key, int defaultValue)
         {
-            return int.TryParse(Get(key), out int value) ? value : defaultValue;
+            return int.TryParse(Get(key, null), out int value) ? value : defaultValue;
         }
 
         public static void Log(int code, string text)

@@ -3,7 +3,10 @@
 //   - an HTTP port: prints every form posted to /sms (the CALL_NOTIFY_SMS gateway), and answers
 //     the tax bureau's API: POST /<method> with a JSON request gets the reply file
 //     <data folder>/<method>/<key>.json, where key is the request's qhhm, sfzhm, nsrsbh or YHM,
-//     else <data folder>/<method>.json, else the API's error reply; every request is printed.
+//     else <data folder>/<method>.json, else the API's error reply; and GET /<path> (the agent
+//     service ZIYUN_SERVICE_URL, the pages BS_NSR_URL and BS_YHSCX_URL) gets
+//     <data folder>/<path>.json, else <data folder>/<path> as a page, else that error reply;
+//     every request is printed.
 // Usage: StandInServices.exe <wcf port> <http port> [data folder, default ./data]
 using QueuingSystemSDK;
 using System;
@@ -92,7 +95,23 @@ namespace StandInServices
             string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
             string method = context.Request.Url.AbsolutePath.Trim('/');
             string reply;
-            if (method == "sms")
+            string contentType = "application/json; charset=utf-8";
+            if (context.Request.HttpMethod == "GET")
+            {
+                Print("GET " + context.Request.Url.PathAndQuery);
+                string file = Path.Combine(dataFolder, Uri.UnescapeDataString(method));
+                reply = NotFound;
+                if (File.Exists(file + ".json"))
+                {
+                    reply = File.ReadAllText(file + ".json", Encoding.UTF8);
+                }
+                else if (File.Exists(file))
+                {
+                    reply = File.ReadAllText(file, Encoding.UTF8);
+                    contentType = "text/html; charset=utf-8";
+                }
+            }
+            else if (method == "sms")
             {
                 var form = HttpUtility.ParseQueryString(body);
                 Print("短信 " + string.Join(" ", form.AllKeys.Select(k => k + "=" + form[k])));
@@ -104,7 +123,7 @@ namespace StandInServices
                 reply = TaxApiReply(method, body, dataFolder);
             }
             byte[] bytes = Encoding.UTF8.GetBytes(reply);
-            context.Response.ContentType = "application/json; charset=utf-8";
+            context.Response.ContentType = contentType;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();
         }
@@ -121,7 +140,9 @@ namespace StandInServices
                     return File.ReadAllText(file, Encoding.UTF8);
                 }
             }
-            return "{\"code\":\"99\",\"mess\":\"未查询到数据\"}";
+            return NotFound;
         }
+
+        private const string NotFound = "{\"code\":\"99\",\"mess\":\"未查询到数据\"}";
     }
 }
