@@ -21,6 +21,7 @@ namespace CallClient
 
         public void Start()
         {
+            this.Show();
             this.BringToFront();
         }
 
@@ -33,7 +34,9 @@ namespace CallClient
         {
             // Each call takes a new snapshot of the screen, and the designer's Stretch layout
             // scales it to the control's size.
+            var old = this.BackgroundImage;
             this.BackgroundImage = ImageUtils.capturescreen();
+            old?.Dispose();
         }
     }
 }

@@ -43,9 +43,11 @@ namespace CallClient
 
         private void timer_Tick(object sender, EventArgs e)
         {
-            // A new image replaces the background on each tick; the timer keeps the designer's
-            // default interval.
+            // A new image replaces the background on each tick, and the old one is released; the
+            // timer keeps the designer's default interval.
+            var old = this.BackgroundImage;
             this.BackgroundImage = ImageUtils.capturescreen();
+            old?.Dispose();
         }
 
         private void SubMonitor_Load(object sender, System.EventArgs e)

@@ -61,7 +61,7 @@ namespace CallClient
             Rank2.Top = (this.Height - top) / 2;
             Rank1.Top = (this.Height - top) / 2;
 
-            margin = (this.Width - 420) / 8;
+            margin = (this.Width - 420) / 6;
             Rank3.Left = margin;
             Rank2.Left = margin * 3 + 140;
             Rank1.Left = margin * 5 + 280;
@@ -146,7 +146,8 @@ namespace CallClient
 
         private void FaceRank_VisibleChanged(object sender, EventArgs e)
         {
-            // Any show or hide returns to the faces view.
+            // Any show or hide returns to the faces view and forgets a low face picked before.
+            NotSatisfiedValue = string.Empty;
             SwitchShowDefault(true);
         }
 

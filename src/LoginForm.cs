@@ -128,6 +128,7 @@ namespace CallClient
         private void BtnWindow_Click(object sender, EventArgs e)
         {
             window w = (window)ComboWindows.SelectedItem;      
+            if (w == null) return;
             MainForm main = new MainForm();
             main.CurrentWindow = w;
             main.CurrentEmployee = employee;
@@ -167,7 +168,7 @@ namespace CallClient
                     Task.Factory.StartNew(delegate () {
                         AndroidRankSDK.EvaluateClient.initialize(title, employee, RANK_WAIT_SECONDS, true, null);
                         AndroidRankSDK.EvaluateClient.ShowString(main.CurrentWindow.LED_TEXT, "欢迎光临", Brushes.Red, null);
-                    });
+                    }).Wait();
                 }
                 catch (Exception ex)
                 {

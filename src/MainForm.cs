@@ -1292,7 +1292,7 @@ namespace CallClient
                     //找提醒剩余数量的的票
                     var seqId = tkt.TKT_INTID.Value + Convert.ToInt32(CALL_NOTIFY_FORWARD);
 
-                    string strWhere = $"TKT_INTID = {seqId} AND BIZ_UID={tkt.BIZ_UID}";
+                    string strWhere = $"TKT_INTID = {seqId} AND BIZ_UID={tkt.BIZ_UID} AND CONVERT(varchar(100),TKT_DATE, 23) = CONVERT(varchar(100), GETDATE(), 23)";
                     logger.Info($"查找关联ticket：");
                     var list = ticket.GetList(strWhere);
                     if (list.Count > 0)
@@ -2154,8 +2154,11 @@ namespace CallClient
                         CurrentTicket.Rank(RankValue, RankUserName, RankUserPhone);
                         EndRate();
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        logger.Error(ex);
+                        // Recording failed before EndRate cleared the ticket: end the rating anyway.
+                        if (CurrentTicket != null) EndRate();
                     }
                     finally
                     {

@@ -234,6 +234,9 @@ namespace CallClient
                 // RateTicket must be non-null when a parent is set, or this throws.
                 RateTicket.Rank(this.Value, null, null);
                 this.parent.Message(string.Format(" 序号{0}，结束评价。", RateTicket.TKT_ID));
+                // Rated: the countdown must not rank the ticket again with 0.
+                RateTicket = null;
+                timer.Stop();
             }
             this.Hide();
         }

@@ -36,10 +36,13 @@ namespace CallClient
             LoadInfo();
         }
 
+        /// <summary>The tax ID that the running lookup asks for.</summary>
+        private string LoadingTaxCode;
+
         /// <summary>
         /// Can be called again for a new TaxCode. An optional text replaces the placeholder. If a
-        /// lookup is already running, the labels are cleared but no second lookup starts, and the
-        /// running one fills them when it completes.
+        /// lookup is already running, the labels are cleared but no second lookup starts; when the
+        /// running one completes for another tax ID, the new one is looked up.
         /// </summary>
         public void LoadInfo(string _TxtContentDefault = "")
         {
@@ -54,6 +57,7 @@ namespace CallClient
             {
                 BtnPush.Enabled = false;
                 BtnPush.Text = "数据加载中..";
+                LoadingTaxCode = TaxCode;
                 bgworker.RunWorkerAsync();
             }
         }
@@ -80,6 +84,8 @@ namespace CallClient
         /// </summary>
         private void TaxPayerForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // A Windows shutdown or logoff closes it.
+            if (e.CloseReason == CloseReason.WindowsShutDown) return;
             this.Hide();
             e.Cancel = true;
         }
@@ -90,7 +96,7 @@ namespace CallClient
             {
                 var service = new BaishuiModel(ApiUrl);
                 var request = new SmzJhxtGetNsrxxBynsrsbhRequest();
-                request.nsrsbh = TaxCode;
+                request.nsrsbh = LoadingTaxCode;
                 SmzJhxtGetNsrxxBynsrsbhResponse response = service.SmzJhxtGetNsrxxBynsrsbh(request);
                 // Failures are stored in e.Result instead of being thrown, so the completed
                 // handler sorts outcomes by the type of e.Result and never reads e.Error.
@@ -104,6 +110,13 @@ namespace CallClient
 
         private void bgworker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // LoadInfo came for another tax ID while this ran: that one is looked up instead.
+            if (LoadingTaxCode != TaxCode)
+            {
+                LoadingTaxCode = TaxCode;
+                bgworker.RunWorkerAsync();
+                return;
+            }
             BtnPush.Text = "推送";
             BtnPush.Enabled = false;
             // The push button stays disabled unless the lookup returns a result, so a message can
@@ -149,7 +162,8 @@ namespace CallClient
             }
             if (!pushworker.IsBusy)
             {
-                pushworker.RunWorkerAsync();
+                // The worker gets the texts from here: controls are read on the UI thread only.
+                pushworker.RunWorkerAsync(new[] { LblTaxNo.Text, LblTaxName.Text, TxtContent.Text.Trim() });
             }
         }
 
@@ -171,6 +185,7 @@ namespace CallClient
         {
             try
             {
+                var texts = (string[])e.Argument;
                 var service = new BaishuiModel(ApiUrl);
                 var request = new SmzJhxtXxtsRequest();
 
@@ -180,9 +195,9 @@ namespace CallClient
                 request.czydm = CurrentEmployee.ID;
                 // This second assignment replaces the one above, so the ID that is sent is the
                 // text shown in LblTaxNo.
-                request.nsrsbh = LblTaxNo.Text;
-                request.nsrmc = LblTaxName.Text;
-                request.xxnr = TxtContent.Text.Trim();
+                request.nsrsbh = texts[0];
+                request.nsrmc = texts[1];
+                request.xxnr = texts[2];
 
                 SmzJhxtXxtsResponse response = service.SmzJhxtXxts(request);
                 e.Result = response.result;

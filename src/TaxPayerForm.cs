@@ -32,6 +32,8 @@ namespace CallClient
         /// </summary>
         private void TaxPayerForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // A Windows shutdown or logoff closes it.
+            if (e.CloseReason == CloseReason.WindowsShutDown) return;
             this.Hide();
             e.Cancel = true;
         }

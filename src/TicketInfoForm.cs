@@ -134,14 +134,14 @@ namespace CallClient
         /// <param name="e"></param>
         private void BtnTaxReg_Click(object sender, EventArgs e)
         {
-            // The child form is created once and then reused. Card and ApiUrl are copied only on
-            // creation, so a later ticket's card does not reach an already created form.
+            // The child form is created once and then reused; each opening hands it the current
+            // ticket's card.
             if (taxPayerForm == null)
             {
                 taxPayerForm = new TaxPayerForm();
-                taxPayerForm.Card = Card;
-                taxPayerForm.ApiUrl = ApiUrl;
             }
+            taxPayerForm.Card = Card;
+            taxPayerForm.ApiUrl = ApiUrl;
             // This centres the child over this window. For example, a 957-wide window and a
             // 400-wide child give Left + 278.
             taxPayerForm.Location = new Point(this.Left + Convert.ToInt32(this.Width - taxPayerForm.Width) / 2, this.Top + Convert.ToInt32(this.Height - taxPayerForm.Height) / 2);
@@ -266,8 +266,8 @@ namespace CallClient
             //显示加载中数据图标
             lbl.Show();
             lbl.BringToFront();
-            // If a load is already running, no second load starts. The new CompareCode is only
-            // picked up if the running worker has not yet read it.
+            // If a load is already running, no second load starts: when the running one completes
+            // for another code, the new CompareCode is loaded.
             if (!loadWorker.IsBusy) loadWorker.RunWorkerAsync();
         }
 
@@ -312,6 +312,7 @@ namespace CallClient
                 //1.1、获取办税人员信息
                 SmzJhxtGetBsyxxByqhhmRequest rqqhhm = new SmzJhxtGetBsyxxByqhhmRequest();
                 rqqhhm.qhhm = CompareCode;
+                dict.Add("qhhm", rqqhhm.qhhm);
                 response = m.SmzJhxtGetBsyxxByqhhm(rqqhhm);
             }
             catch (Exception ex)
@@ -353,7 +354,7 @@ namespace CallClient
             dict.Add("nsrxx", nsr);
             #endregion
 
-            // The keys "bsyxx", "smzcjxx" and "nsrxx" must match the ones read in
+            // The keys "qhhm", "bsyxx", "smzcjxx" and "nsrxx" must match the ones read in
             // loadWorker_RunWorkerCompleted. A missing key there throws on the UI thread.
             e.Result = dict;
 
@@ -363,6 +364,12 @@ namespace CallClient
         {
             //下载完成后刷新数据
             Dictionary<string, Object> dict = (Dictionary<string, object>)e.Result;
+            // LoadInfo came for another code while this ran: that one is loaded instead.
+            if ((string)dict["qhhm"] != CompareCode)
+            {
+                loadWorker.RunWorkerAsync();
+                return;
+            }
             SmzJhxtGetBsyxxByqhhmResponse bsy = (SmzJhxtGetBsyxxByqhhmResponse)dict["bsyxx"];
             SmzJhxtGetBdNsrxxResponse nsr = (SmzJhxtGetBdNsrxxResponse)dict["nsrxx"];
             SmzJhxtGetSmzcjxxResponse zsb = (SmzJhxtGetSmzcjxxResponse)dict["smzcjxx"];
@@ -483,10 +490,9 @@ namespace CallClient
                     SmzJhxtGetBdNsrxx n = (SmzJhxtGetBdNsrxx)dgvrow.DataBoundItem;
                     DataGridViewImageCell image = (DataGridViewImageCell)dgvrow.Cells[1];
                     image.ImageLayout = DataGridViewImageCellLayout.Zoom;
-                    // banli is the full size of the staff datalist, whatever number of those
-                    // entries matched a row. It stays 0 when the grid has no rows. For example,
-                    // with 2 datalist entries and 5 unique companies the button reads "关联企业(2/5)".
-                    if (bsy.result.datalist != null) banli = bsy.result.datalist.Count;
+                    // banli counts the rows marked "√" (handled today). For example, with 2 marked
+                    // rows among 5 unique companies the button reads "关联企业(2/5)".
+                    if (n.bcbl == "√") banli++;
                     // tsyjbz "0" or empty gives a blank 1×1 bitmap, so the image cell does not
                     // draw its default placeholder. "1" gives a yellow row, "2" a red row with
                     // white text, and any other value leaves the row unstyled.
@@ -529,8 +535,8 @@ namespace CallClient
         private void TicketInfoForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing by the user only hides the window, so the same instance serves the next
-            // ticket. It is really closed only on an application exit.
-            if (e.CloseReason != CloseReason.ApplicationExitCall)
+            // ticket. It is really closed only on an application exit or a Windows shutdown.
+            if (e.CloseReason != CloseReason.ApplicationExitCall && e.CloseReason != CloseReason.WindowsShutDown)
             {
                 Hide();
                 e.Cancel = true;

@@ -50,6 +50,10 @@ namespace CallClient
                 {
                     pictureBox.Image = QueuingSystemSDK.ResourceHelper.LoadRemoteResources(e.IMAGE, "EMPLOYEE_HEAD_" + e.UID + ".png", false);
                 }
+                else
+                {
+                    pictureBox.Image = QueuingSystemSDK.ResourceHelper.LoadResources("face_unknown.png");
+                }
             }
         }
 
@@ -58,7 +62,9 @@ namespace CallClient
         /// </summary>
         private void ResetLabelFont(Label control)
         {
-            control.Font = new Font(control.Font.FontFamily, Convert.ToInt32(control.Height * 0.35));
+            var old = control.Font;
+            control.Font = new Font(control.Font.FontFamily, Math.Max(1, Convert.ToInt32(control.Height * 0.35)));
+            old.Dispose();
             control.Refresh();
         }
 

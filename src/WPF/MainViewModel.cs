@@ -1579,7 +1579,7 @@ namespace CallClient.WPF
                                 return;
                             }
                             int relatedInt = parent.TKT_INTID.Value + Convert.ToInt32(CALL_NOTIFY_FORWARD);
-                            string where = "TKT_INTID = " + relatedInt +  " AND BIZ_UID="+parent.BIZ_UID;
+                            string where = "TKT_INTID = " + relatedInt +  " AND BIZ_UID="+parent.BIZ_UID + " AND CONVERT(varchar(100),TKT_DATE, 23) = CONVERT(varchar(100), GETDATE(), 23)";
                             logger.Info("查找关联ticket：");
                             var tickets = ticket.GetList(where, 0, true);
                             if (tickets.Count > 0)

@@ -91,7 +91,10 @@ namespace CallClient.WPF
             {
                 // Tick already runs on the UI thread; the work is queued again through
                 // BeginInvoke, which defers the screen grab rather than running it inline.
-                CaptureControl.Source = ResourceHelper.LoadBitmapSource(AndroidRankSDK.ImageUtils.capturescreen());
+                using (var shot = AndroidRankSDK.ImageUtils.capturescreen())
+                {
+                    CaptureControl.Source = ResourceHelper.LoadBitmapSource(shot);
+                }
             }));
         }
 

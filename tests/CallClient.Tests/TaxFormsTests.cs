@@ -1,5 +1,6 @@
 using QueuingSystemSDK;
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -40,9 +41,12 @@ namespace CallClient.Tests
         {
             var form = new TicketInfoForm();
             form.Show();
-            form.LoadInfo("Q001");
             var grid = Ui.Field<DataGridView>(form, "NoticeView");
-            Ui.Pump(() => grid.DataSource != null);
+            // The next ticket comes while the first one's load is still to be shown: its code is loaded.
+            form.LoadInfo("Q002");
+            System.Threading.Thread.Sleep(1000);
+            form.LoadInfo("Q001");
+            Ui.Pump(() => !Ui.Field<BackgroundWorker>(form, "loadWorker").IsBusy);
 
             Assert.Equal("李四", Ui.Field<Label>(form, "lblName").Text);
             Assert.Equal("13900000000", Ui.Field<Label>(form, "lblCard").Text);
@@ -71,6 +75,17 @@ namespace CallClient.Tests
             answer.Start();
             typeof(TicketInfoForm).GetMethod("BtnCaiji_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
             Assert.Equal("13811112222", Ui.Field<Label>(form, "lblCard").Text);
+
+            // Registration shows the identity of the ticket being served, also when reopened.
+            var register = typeof(TicketInfoForm).GetMethod("BtnTaxReg_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+            register.Invoke(form, new object[] { null, EventArgs.Empty });
+            Assert.Equal("李四", Ui.Field<Label>(form.taxPayerForm, "LblName").Text);
+            form.taxPayerForm.Close();
+            form.LoadInfo("Q002");
+            Ui.Pump(() => !Ui.Field<BackgroundWorker>(form, "loadWorker").IsBusy);
+            register.Invoke(form, new object[] { null, EventArgs.Empty });
+            Assert.Equal("赵六", Ui.Field<Label>(form.taxPayerForm, "LblName").Text);
+            Assert.Equal("110101199202022345", Ui.Field<Label>(form.taxPayerForm, "LblCode").Text);
             form.Dispose();
         }
 
@@ -93,13 +108,18 @@ namespace CallClient.Tests
             var form = new TaxMessageForm
             {
                 ApiUrl = apiUrl,
-                TaxCode = "N1",
+                TaxCode = "N2",
                 CurrentWindow = new window { UID = 1, NAME = "3号窗口" },
                 CurrentEmployee = new employee { UID = 1, NAME = "张三", ID = "E007" }
             };
             form.Show();
             var push = Ui.Field<Button>(form, "BtnPush");
+            // Another company is picked while the first lookup is still to be shown: that one is looked up.
+            System.Threading.Thread.Sleep(1000);
+            form.TaxCode = "N1";
+            form.LoadInfo();
             Ui.Pump(() => push.Enabled);
+            Assert.Equal("N1", Ui.Field<Label>(form, "LblTaxNo").Text);
             Assert.Equal("甲公司", Ui.Field<Label>(form, "LblTaxName").Text);
             Assert.Equal("王五", Ui.Field<Label>(form, "LblTaxAdmin").Text);
 
