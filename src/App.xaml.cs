@@ -113,7 +113,8 @@ namespace CallClient
                 logger.Error(ex);
                 WPF.Utils.AlertError(ex.Message);
             }
-            Application.Current.Shutdown();
+            // Shut down on the UI thread, after the alert.
+            this.Dispatcher.BeginInvoke(new Action(() => Application.Current.Shutdown()));
         }
 
         protected override void OnExit(ExitEventArgs e)

@@ -81,9 +81,9 @@ namespace CallClient.WPF
         /// <param name="e"></param>
         private void Loader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Loading is cleared whatever the outcome. A null or non-list result leaves the
-            // previous data in place.
-            if (e.Result != null)
+            // Loading is cleared whatever the outcome. A failed load, or a null or non-list
+            // result, leaves the previous data in place.
+            if (e.Error == null && e.Result != null)
             {
                 List<SmzJhxtGetBsyGlqyxx> datasource = e.Result as List<SmzJhxtGetBsyGlqyxx>;
                 if (datasource != null)

@@ -457,7 +457,7 @@ namespace CallClient.WPF
                         {
                             Tickets = ticketsAll;
                         });
-                    });
+                    }).ContinueWith(task => logger.Error(task.Exception), TaskContinuationOptions.OnlyOnFaulted);
 
                 });
             }

@@ -214,11 +214,11 @@ namespace CallClient.WPF
                     //如果无路链接，提示信息
                     if (ex.InnerException is EndpointNotFoundException)
                     {
-                        throw new Exception("LED服务(窗口屏)无法访问。\n" + LedServiceUrlForWin);
+                        GrowlMessage("LED服务(窗口屏)无法访问。\n" + LedServiceUrlForWin);
                     }
                     else
                     {
-                        throw new Exception("LED服务连接窗口屏出错:\n  " + ex.Message);
+                        GrowlMessage("LED服务连接窗口屏出错:\n  " + ex.Message);
                     }
                 }
             }
@@ -331,8 +331,9 @@ namespace CallClient.WPF
                     clientList.Add(led);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                logger.Error(ex);
             }
 
             // Any failure during lookup returns whatever had been collected, which may be empty or

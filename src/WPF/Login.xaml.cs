@@ -262,8 +262,6 @@ namespace CallClient.WPF
 
         private void Login_Click(object sender, RoutedEventArgs e)
         {
-            Loading.Visibility = Visibility.Visible;
-
             string ErrorMessage = "";
 
             if (CmbWindow.SelectedValue == null)
@@ -285,6 +283,7 @@ namespace CallClient.WPF
             string Password = TxtPWD.Password;
             string WindowId = Convert.ToString(CmbWindow.SelectedValue);
             string LoginMode = MultiSys.IsChecked == true ? "V2" : "V1";
+            Loading.Visibility = Visibility.Visible;
 
             BackgroundWorker bgw = new BackgroundWorker();
             bgw.DoWork += (o, ev) =>

@@ -653,13 +653,13 @@ namespace CallClient.WPF
                         CallRepeatCount++;
                         Read(CurrentTicket);
                     }
-                    if (RankMode == 1)
+                    if (RankMode == 1 && CurrentTicket != null)
                     {
                         var tips = "请{ticket}号".Replace("{ticket}", CurrentTicket.TKT_ID);
                         EvaluateClient.ShowString(CurrentWindow.LED_TEXT,tips, System.Drawing.Brushes.Red);
                     }
 
-                    if (RankMode == 3)
+                    if (RankMode == 3 && CurrentTicket != null)
                     {
                         var tips = "请{ticket}号".Replace("{ticket}", CurrentTicket.TKT_ID);
                         RankV3.Push(CurrentWindow.RANK_ADDRESS, "call", new { tips = tips, ticket = CurrentTicket });
@@ -898,11 +898,12 @@ namespace CallClient.WPF
 
                     if (SystemControl.Get("BS_END_CHECK", "0") == "1")
                     {
+                        // Taken here: the end below may clear CurrentTicket before the task runs.
+                        ticket t = CurrentTicket;
                         Task.Run(() =>
                         {
                             try
                             {
-                                ticket t = CurrentTicket;
                                 if (t == null)
                                 {
                                     return;
@@ -1163,7 +1164,7 @@ namespace CallClient.WPF
                             {
                                 EvaluateClient.cancelPrintScreen(0);
                                 EvaluateClient.evaluate(CurrentTicket, CurrentEmployee, UiCallBack);
-                            });
+                            }).Wait();
                             RankValue = -1;
                             this.RankWait = this.rankSecond * 15;
                             logger.InfoFormat("评价倒计初始设定时：RankWait=" + this.RankWait);
@@ -1433,9 +1434,11 @@ namespace CallClient.WPF
                         CurrentTicket.Rank(RankValue,RankUserName,RankUserPhone);
                         EndRateCommand.Execute(null);
                     }
-                    catch(Exception)
+                    catch(Exception ex)
                     {
-
+                        logger.Error(ex);
+                        // Recording failed before the end cleared the ticket: end the rating anyway.
+                        if (CurrentTicket != null) EndRateCommand.Execute(null);
                     }
                     finally
                     {

@@ -50,6 +50,9 @@ namespace CallClient.WPF
 
         public string ApiUrl = string.Empty;
 
+        /// <summary>The code that the running load looks up.</summary>
+        private string LoadingCode;
+
 
         public string CompareCode
         {
@@ -353,10 +356,16 @@ namespace CallClient.WPF
 
         private void loadWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // LoadInfo came with another code while this ran: that one is loaded instead.
+            if (LoadingCode != CompareCode)
+            {
+                loadWorker.RunWorkerAsync();
+                return;
+            }
             try
             {
-                // Card is only built when the identity lookup returned a result. Otherwise
-                // Card.Name below throws, and the catch swallows it.
+                // Card is only built when the identity lookup returned a result; otherwise the
+                // previous person's card and pictures are cleared.
                 if (BsyxxByqhhm.result != null)
                 {
                     Card = new IDCard();
@@ -391,6 +400,12 @@ namespace CallClient.WPF
                     IDCardImage = ResourceHelper.LoadBitmapSource(Card.GetCardImage(ResourceHelper.LoadResources("idcard.png")));
                     HeadImage = ResourceHelper.LoadBitmapSourceByBase64(BsyxxByqhhm.result.headPic);
                 }
+                else
+                {
+                    Card = null;
+                    IDCardImage = null;
+                    HeadImage = null;
+                }
                 if (Smzcjxx != null && Smzcjxx.result != null)
                 {
                     PhoneNo = Smzcjxx.result.sjhm;
@@ -423,11 +438,11 @@ namespace CallClient.WPF
                 {
                     Load_BS_NSR_URL(CurrentTicket);
                 }
-                Name = Card.Name;
+                Name = Card?.Name;
             }
             catch (Exception ex)
             {
-                Console.Write(ex);
+                logger.Error(ex);
             }
             finally
             {
@@ -440,8 +455,8 @@ namespace CallClient.WPF
 
         /// <summary>
         /// The background load runs only when the code changes and no load is running. A code that
-        /// arrives while a load is busy is stored but not fetched. The delegated-company list
-        /// refreshes on every call.
+        /// arrives while a load is busy is stored, and fetched when that load completes. The
+        /// delegated-company list refreshes on every call.
         /// </summary>
         public void LoadInfo(string comparecode)
         {
@@ -515,11 +530,13 @@ namespace CallClient.WPF
             {
                 SmzJhxtGetBsyxxByqhhmRequest request = new SmzJhxtGetBsyxxByqhhmRequest();
                 request.qhhm = this.CompareCode;
+                LoadingCode = request.qhhm;
 
                 BsyxxByqhhm = baishuiModel.SmzJhxtGetBsyxxByqhhm(request);
             }
             catch (Exception ex)
             {
+                logger.Error(ex);
                 // Failed lookups are replaced with empty responses. The next two lookups then hit
                 // a null result and fall into their own catch blocks.
                 BsyxxByqhhm = new SmzJhxtGetBsyxxByqhhmResponse();
@@ -534,6 +551,7 @@ namespace CallClient.WPF
             }
             catch (Exception ex)
             {
+                logger.Error(ex);
                 Smzcjxx = new SmzJhxtGetSmzcjxxResponse();
             }
 
@@ -546,6 +564,7 @@ namespace CallClient.WPF
             }
             catch (Exception ex)
             {
+                logger.Error(ex);
                 BdNsrxx = new SmzJhxtGetBdNsrxxResponse();
             }
             StringBuilder sql = new StringBuilder();

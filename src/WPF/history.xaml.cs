@@ -53,5 +53,12 @@ namespace CallClient.WPF
             _timer_Tick(null, null);
             _timer.Start();
         }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            // A closed window reloads no more.
+            _timer.Dispose();
+            base.OnClosed(e);
+        }
     }
 }

@@ -17,6 +17,8 @@ namespace CallClient.Tests
         private static void Reload(HistoryForm form)
         {
             var grid = Ui.Field<DataGridView>(form, "DataView");
+            // A load the form's timer started before the settings changed finishes first.
+            Ui.Pump(() => !Ui.Field<System.ComponentModel.BackgroundWorker>(form, "BackgroundWorker").IsBusy);
             grid.DataSource = null;
             Ui.Field<Button>(form, "BtnSearch").PerformClick();
             Ui.Pump(() => grid.DataSource != null);

@@ -1,5 +1,6 @@
 using QueuingSystemSDK;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -100,6 +101,22 @@ namespace CallClient.Tests
             Assert.Contains("无法查询到匹配的办税员信息。", Ui.Dialogs[0]);
             Assert.False(form.Visible);
             form.Dispose();
+        }
+
+        [Fact]
+        public void CompanySelectListsTheLinkedCompaniesNotYetTakenFiltersThemAndEndsLoadingWhenTheLookupFails()
+        {
+            var model = new CallClient.WPF.CompanySelectViewModel { BSService = new BaiShuiSDK.Model.BaishuiModel(apiUrl), existedCompanys = new List<string> { "D2" } };
+            model.LoadCompany("110101199001011234");
+            Ui.Pump(() => !model.Loading);
+            Assert.Equal(new[] { "N1", "N3" }, model.FilteredData.Select(c => c.nsrsbh));
+            model.Filter = "jgs";
+            Assert.Equal(new[] { "N1" }, model.FilteredData.Select(c => c.nsrsbh));
+
+            model.BSService = new BaiShuiSDK.Model.BaishuiModel("http://127.0.0.1:" + TestDb.FreePort() + "/");
+            model.LoadCompany("110101199001011234");
+            Ui.Pump(() => !model.Loading);
+            Assert.Equal(2, model.EnterpiseData.Count);
         }
 
         [Fact]
