@@ -19,7 +19,7 @@ namespace CallClient
         /// </summary>
         public Boolean ShowAll { get; internal set; }
 
-        private List<ticket> List, List_NotDone, Lsit_NoRank;
+        private List<ticket> List, List_NotDone, List_NoRank;
 
         private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -46,7 +46,7 @@ namespace CallClient
                 List_NotDone = ticket.GetList("CONVERT(varchar(100),TKT_DATE, 23) = CONVERT(varchar(100), GETDATE(), 23) AND (EMP_UID = " + CurrentEmployee.UID.ToString() + " " + " OR( EMP_UID is null AND BIZ_UID IN( SELECT BIZ_UID FROM window_business where WIN_UID = " + CurrentWindow.UID.ToString() + " ) AND STATUS IN(3,4) ) ) ORDER BY STATUS, TKT_ID", 0, true);
 
                 //添加完成未评价的
-                Lsit_NoRank = ticket.GetList("CONVERT(varchar(100),TKT_DATE, 23) = CONVERT(varchar(100), GETDATE(), 23) AND (EMP_UID = " + CurrentEmployee.UID.ToString() + " " + " OR( EMP_UID is null AND BIZ_UID IN( SELECT BIZ_UID FROM window_business where WIN_UID = " + CurrentWindow.UID.ToString() + " ) AND RANK IN(0) AND STATUS IN(5) ) ) ORDER BY STATUS, TKT_ID", 0, true);
+                List_NoRank = ticket.GetList("CONVERT(varchar(100),TKT_DATE, 23) = CONVERT(varchar(100), GETDATE(), 23) AND (EMP_UID = " + CurrentEmployee.UID.ToString() + " " + " OR( EMP_UID is null AND BIZ_UID IN( SELECT BIZ_UID FROM window_business where WIN_UID = " + CurrentWindow.UID.ToString() + " ) AND RANK IN(0) AND STATUS IN(5) ) ) ORDER BY STATUS, TKT_ID", 0, true);
             }
 
             // 加载关联的办理业务对象

@@ -30,14 +30,14 @@ namespace CallClient
         /// Built from the WIN_PAUSE_REASON setting, with "|" + CONTINUE_BIZ always appended in the
         /// constructor, so this string is never empty after construction.
         /// </summary>
-        private string PAUSE_RESAON;
+        private string PAUSE_REASON;
         private string CALL_NOTIFY_FORWARD;//CALL_NOTIFY_FORWARD: 叫号自动提醒页前剩余号数
         private string CALL_NOTIFY_MODE;//CALL_NOTIFY_MODE: 叫号提醒方式 0-无提醒 1-激活实时叫号 2-激活SMS提醒 1,2-两种方式都激活
         private string CALL_NOTIFY_SMS;//CALL_NOTIFY_SMS: 提醒接口
         private string BS_SWJG_MC;//BS_SWJG_MC: 税务机关名称
         private readonly ILog logger = LogManager.GetLogger(typeof(MainForm));
 
-        private List<System.Windows.Forms.ToolStripItem> PauseResaonBtns = new List<ToolStripItem>();
+        private List<System.Windows.Forms.ToolStripItem> PauseReasonBtns = new List<ToolStripItem>();
 
         public delegate void UIcallBack(string msg);
         public const string CONTINUE_BIZ = "继续业务办理";
@@ -146,7 +146,7 @@ namespace CallClient
             RankReportCollector.Interval = 30000;//30秒获取一次评价
             RankReportCollector.Tick += RankReportCollector_Tick;
 
-            PAUSE_RESAON = SystemControl.Get("WIN_PAUSE_REASON", "");
+            PAUSE_REASON = SystemControl.Get("WIN_PAUSE_REASON", "");
             TicketInfo_Version = SystemControl.Get("BS_SHOW_INFO_VER", "0");
             CALL_NOTIFY_FORWARD = SystemControl.Get("CALL_NOTIFY_FORWARD", "0");
             CALL_NOTIFY_MODE = SystemControl.Get("CALL_NOTIFY_MODE", "1");
@@ -155,8 +155,8 @@ namespace CallClient
             // Appending CONTINUE_BIZ means the pause drop-down always has at least the "继续业务办理"
             // item. With an empty setting the string becomes "|继续业务办理", and the leading empty
             // piece is skipped by the IsNullOrEmpty check in the loop.
-            PAUSE_RESAON += "|" + CONTINUE_BIZ;
-            if (string.IsNullOrEmpty(PAUSE_RESAON))
+            PAUSE_REASON += "|" + CONTINUE_BIZ;
+            if (string.IsNullOrEmpty(PAUSE_REASON))
             {
                 this.BtnPause.Click += BtnPause_Click;
             }
@@ -167,7 +167,7 @@ namespace CallClient
                     // Each non-empty piece becomes a drop-down item wired to BtnPause_Click. The
                     // handler reads the clicked item's Text as the pause reason, so the item text
                     // must stay exactly the configured reason.
-                    foreach (string text in PAUSE_RESAON.Split('|'))
+                    foreach (string text in PAUSE_REASON.Split('|'))
                     {
                         if (!string.IsNullOrEmpty(text))
                         {
@@ -177,7 +177,7 @@ namespace CallClient
                             item.BackColor = System.Drawing.Color.FromArgb(62, 62, 64);
                             item.ForeColor = System.Drawing.Color.White;
                             item.Click += BtnPause_Click;
-                            this.PauseResaonBtns.Add(item);
+                            this.PauseReasonBtns.Add(item);
                             this.BtnPause.DropDownItems.Add(item);
                         }
                     }
@@ -896,10 +896,10 @@ namespace CallClient
             // spare pixels. It must run after every visibility change above. For example, items
             // totalling 600 with padding 5 + 5 give 640.
             var totalwidth = 0;
-            foreach (var item in this.ToolStrip.Items)
+            foreach (ToolStripItem item in this.ToolStrip.Items)
             {
-                if ((item as ToolStripItem).Visible)
-                    totalwidth += (item as ToolStripItem).Width;
+                if (item.Visible)
+                    totalwidth += item.Width;
             }
 
             this.Width = totalwidth + this.panel.Padding.Left + this.panel.Padding.Right + 30;
@@ -1090,10 +1090,10 @@ namespace CallClient
         private void BtnPause_Click(object sender, EventArgs e)
         {
             var menuItem = sender as ToolStripItem;
-            var resaon = string.Empty;
+            var reason = string.Empty;
             if (menuItem != null)
             {
-                resaon = menuItem.Text;
+                reason = menuItem.Text;
             }
             if (menuItem != null && menuItem.Text == CONTINUE_BIZ)
             {
@@ -1186,8 +1186,8 @@ namespace CallClient
                 {
                     // Two log entries and a window status report record the pause. Status 3 is
                     // reported here, and resuming reports 1.
-                    SystemControl.Log(3, string.Format("窗口由{0},因{1}暂停服务", CurrentEmployee.NAME, resaon));
-                    SystemControl.Log(801, resaon, CurrentWindow.UID, CurrentEmployee.UID, "");
+                    SystemControl.Log(3, string.Format("窗口由{0},因{1}暂停服务", CurrentEmployee.NAME, reason));
+                    SystemControl.Log(801, reason, CurrentWindow.UID, CurrentEmployee.UID, "");
                     SystemControl.ReportWindowStatus(CurrentWindow.UID, CurrentEmployee.UID, 3);
                 }
             }
@@ -1205,16 +1205,16 @@ namespace CallClient
                 this.PauseStatus = null;
                 this.BtnPause.Text = "暂停(&P)";
 
-                if (!string.IsNullOrEmpty(PAUSE_RESAON))
+                if (!string.IsNullOrEmpty(PAUSE_REASON))
                 {
                     // The Click hook is removed only when reasons exist, so that clicking the
                     // button again opens the reason list instead of pausing without a reason.
-                    // PAUSE_RESAON is never empty after the constructor, so this always runs.
+                    // PAUSE_REASON is never empty after the constructor, so this always runs.
                     this.BtnPause.Click -= BtnPause_Click;
                 }
                 // The same item instances are put back each time, keeping their Click handlers
                 // from the constructor.
-                this.BtnPause.DropDownItems.AddRange(this.PauseResaonBtns.ToArray());
+                this.BtnPause.DropDownItems.AddRange(this.PauseReasonBtns.ToArray());
 
                 this.Refresh();
 
@@ -1303,9 +1303,9 @@ namespace CallClient
                         relatedTkt.biz = new business(relatedTkt.BIZ_UID.Value);
                         relatedTkt.TicketVerify = new ticket_verify(relatedTkt.UID.Value);
 
-                        WcfMessage messageNotity = new WcfMessage(relatedTkt, CurrentWindow);
+                        WcfMessage messageNotify = new WcfMessage(relatedTkt, CurrentWindow);
                         logger.Info($"找到ticket：{relatedTkt.UID},{relatedTkt.TKT_ID}");
-                        Notify(messageNotity);
+                        Notify(messageNotify);
 
                     }
                 }
@@ -1831,7 +1831,7 @@ namespace CallClient
 
                         SmzJhxtCkbjChknsrRequest request = new SmzJhxtCkbjChknsrRequest();
                         request.tkt_uid = Convert.ToString(tkt.UID);
-                        request.qhhm = Convert.ToString(tkt.TKT_ID);
+                        request.qhhm = tkt.TKT_ID;
                         var response = model.SmzJhxtCkbjChknsr(request);
                         if (response.result != null && response.result.code != "00")
                         {
@@ -1907,8 +1907,8 @@ namespace CallClient
                 string ids = SystemControl.Get("LED_ZONGHE_COM", "");
                 string ipports = SystemControl.Get("LED_ZONGHE_SERIAL", "");
                 var driverList = drivers.Split(',').ToList();
-                var idList = ipports.Split(',').ToList();
-                var ipportList = ids.Split(',').ToList();
+                var idList = ids.Split(',').ToList();
+                var ipportList = ipports.Split(',').ToList();
 
                 var allList = new List<List<string>>() { driverList, idList, ipportList };
                 var maxCount = allList.Max(x => x.Count);
@@ -1927,10 +1927,8 @@ namespace CallClient
                 }
                 for (int i = 0; i < maxCount; i++)
                 {
-                    // The address is formed as "<LED_ZONGHE_COM item>,<LED_ZONGHE_SERIAL item>",
-                    // because ipportList is read from LED_ZONGHE_COM and idList from
-                    // LED_ZONGHE_SERIAL.
-                    LedClient client = new LedClient(string.Format($"{ipportList[i]},{idList[i]}"), driverList[i]);
+                    // The address is formed as "<LED_ZONGHE_COM item>,<LED_ZONGHE_SERIAL item>".
+                    LedClient client = new LedClient($"{idList[i]},{ipportList[i]}", driverList[i]);
                     list.Add(client);
                 }
             }
@@ -2281,7 +2279,7 @@ namespace CallClient
             {
                 return;
             }
-            if ((int)this.status == (int)CallStatus.waiting)
+            if (this.status == CallStatus.waiting)
             {
                 string text = this.LblMessage.Text;
                 if (text.StartsWith("["))

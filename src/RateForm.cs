@@ -143,7 +143,7 @@ namespace CallClient
 
             // Countdown length in seconds comes from settings; a non-numeric value throws here,
             // before the timer starts.
-            timaspan =Convert.ToInt32(SystemControl.Get("RANK_WAIT_SECONDS", "15"));
+            timespan =Convert.ToInt32(SystemControl.Get("RANK_WAIT_SECONDS", "15"));
 
             if (speech == null)
             {
@@ -222,7 +222,7 @@ namespace CallClient
             waitmode = 2;
             // Thank-you time in seconds from settings, default 5; the timer keeps running to count
             // it down.
-            timaspan = Convert.ToInt32(QueuingSystemSDK.SystemControl.Get("RANK_AFTER_SECONDS", "5"));
+            timespan = Convert.ToInt32(QueuingSystemSDK.SystemControl.Get("RANK_AFTER_SECONDS", "5"));
             // Capture resumes only if it was running before ShowRate paused it.
             ResumeCapture();
     }
@@ -330,17 +330,17 @@ namespace CallClient
             captureControl.Size = this.Size;
         }
 
-        int timaspan = 15;
+        int timespan = 15;
         int waitmode = 1;
         private void timer_Tick(object sender, EventArgs e)
         {
             if (waitmode == 1)
             {
-                LblMemo.Text = String.Format("请尽快完成评价，感谢您的支持。（剩余{0}秒）", timaspan);
-                timaspan -= 1;
+                LblMemo.Text = String.Format("请尽快完成评价，感谢您的支持。（剩余{0}秒）", timespan);
+                timespan -= 1;
                 // The label shows the value before the decrement, so with 15 seconds it shows 15
                 // down to 1 and the default rating is sent on the tick after "1".
-                if (timaspan == 0)
+                if (timespan == 0)
                 {
                     if (RateTicket != null)
                     {
@@ -355,8 +355,8 @@ namespace CallClient
             // second off the thank-you time.
             if (waitmode == 2)
             {
-                timaspan -= 1;
-                if (timaspan == 0)
+                timespan -= 1;
+                if (timespan == 0)
                 {
                     LblThanks.Visible = false;
                     // Stopping the timer here is what ends mode 2; ShowRate starts it again for

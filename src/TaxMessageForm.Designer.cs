@@ -120,8 +120,8 @@ namespace CallClient
             this.TxtContent.Size = new System.Drawing.Size(386, 133);
             this.TxtContent.TabIndex = 15;
             this.TxtContent.Text = "请输入内容";
-            this.TxtContent.Click += new System.EventHandler(this.TxtSearch_Click);
-            this.TxtContent.TextChanged += new System.EventHandler(this.TxtSearch_TextChanged);
+            this.TxtContent.Click += new System.EventHandler(this.TxtContent_Click);
+            this.TxtContent.TextChanged += new System.EventHandler(this.TxtContent_TextChanged);
             // 
             // LblLine1
             // 
@@ -198,8 +198,8 @@ namespace CallClient
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "向管理员推送消息";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TaxPayerForm_FormClosing);
-            this.Load += new System.EventHandler(this.TaxPayerForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TaxMessageForm_FormClosing);
+            this.Load += new System.EventHandler(this.TaxMessageForm_Load);
             this.panel.ResumeLayout(false);
             this.panel.PerformLayout();
             this.ResumeLayout(false);

@@ -26,7 +26,7 @@ namespace CallClient
 
         }
 
-        private void TaxPayerForm_Load(object sender, EventArgs e)
+        private void TaxMessageForm_Load(object sender, EventArgs e)
         {
             TxtContent.Text = TxtContentDefault;
             LblTaxNo.Text = TaxCode;
@@ -62,7 +62,7 @@ namespace CallClient
             }
         }
 
-        private void TxtSearch_TextChanged(object sender, EventArgs e)
+        private void TxtContent_TextChanged(object sender, EventArgs e)
         {
 
         }
@@ -70,7 +70,7 @@ namespace CallClient
         /// <summary>
         /// Clears the placeholder on the first click, so the clerk does not type after it.
         /// </summary>
-        private void TxtSearch_Click(object sender, EventArgs e)
+        private void TxtContent_Click(object sender, EventArgs e)
         {
             if (TxtContent.Text == TxtContentDefault)
             {
@@ -82,7 +82,7 @@ namespace CallClient
         /// Closing only hides the form, so the same instance and its fields can be shown again and
         /// reloaded through LoadInfo.
         /// </summary>
-        private void TaxPayerForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void TaxMessageForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // A Windows shutdown or logoff closes it.
             if (e.CloseReason == CloseReason.WindowsShutDown) return;

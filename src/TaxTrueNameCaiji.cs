@@ -14,7 +14,7 @@ namespace CallClient
 
         /// <summary>
         /// The window that opened this dialog (TicketInfoForm or the WPF TaxerInfo); it hears
-        /// SetTruceNameCaijiOk when the phone is taken.
+        /// SetTrueNameCaijiOk when the phone is taken.
         /// </summary>
         public dynamic TicketInfoForm;
 
@@ -37,7 +37,7 @@ namespace CallClient
                 return;
             }
             Phone = TxtPhone.Text.Trim();
-            TicketInfoForm?.SetTruceNameCaijiOk(this);
+            TicketInfoForm?.SetTrueNameCaijiOk(this);
             DialogResult = DialogResult.OK;
             Close();
         }

@@ -48,10 +48,10 @@ namespace CallClient
             this.LblNoteTitle = new System.Windows.Forms.Label();
             this.BtnCaiji = new System.Windows.Forms.Button();
             this.lblRank = new System.Windows.Forms.Label();
-            this.lblCard = new System.Windows.Forms.Label();
+            this.lblPhone = new System.Windows.Forms.Label();
             this.lblName = new System.Windows.Forms.Label();
             this.lblRankTitle = new System.Windows.Forms.Label();
-            this.lblCardTitle = new System.Windows.Forms.Label();
+            this.lblPhoneTitle = new System.Windows.Forms.Label();
             this.lblNameTitle = new System.Windows.Forms.Label();
             this.PicIdCard = new System.Windows.Forms.PictureBox();
             this.PicFace = new System.Windows.Forms.PictureBox();
@@ -71,10 +71,10 @@ namespace CallClient
             this.Index = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.status = new System.Windows.Forms.DataGridViewImageColumn();
             this.banli = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Content = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Sender = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Date = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.lbl = new System.Windows.Forms.PictureBox();
+            this.NoticeNsrsbh = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.NoticeNsrmc = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.NoticeTsyjnr = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.PicLoading = new System.Windows.Forms.PictureBox();
             this.loadWorker = new System.ComponentModel.BackgroundWorker();
             this.panel.SuspendLayout();
             this.panel1.SuspendLayout();
@@ -84,7 +84,7 @@ namespace CallClient
             ((System.ComponentModel.ISupportInitialize)(this.NsrView)).BeginInit();
             this.ToolStrip.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.NoticeView)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lbl)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PicLoading)).BeginInit();
             this.SuspendLayout();
             // 
             // BtnClose
@@ -114,7 +114,7 @@ namespace CallClient
             this.panel.Controls.Add(this.BtnTaxReg);
             this.panel.Controls.Add(this.ToolStrip);
             this.panel.Controls.Add(this.NoticeView);
-            this.panel.Controls.Add(this.lbl);
+            this.panel.Controls.Add(this.PicLoading);
             this.panel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel.Location = new System.Drawing.Point(0, 0);
             this.panel.Name = "panel";
@@ -156,10 +156,10 @@ namespace CallClient
             this.panel1.Controls.Add(this.LblNoteTitle);
             this.panel1.Controls.Add(this.BtnCaiji);
             this.panel1.Controls.Add(this.lblRank);
-            this.panel1.Controls.Add(this.lblCard);
+            this.panel1.Controls.Add(this.lblPhone);
             this.panel1.Controls.Add(this.lblName);
             this.panel1.Controls.Add(this.lblRankTitle);
-            this.panel1.Controls.Add(this.lblCardTitle);
+            this.panel1.Controls.Add(this.lblPhoneTitle);
             this.panel1.Controls.Add(this.lblNameTitle);
             this.panel1.Controls.Add(this.PicIdCard);
             this.panel1.Controls.Add(this.PicFace);
@@ -226,16 +226,16 @@ namespace CallClient
             this.lblRank.TabIndex = 44;
             this.lblRank.Text = " ";
             // 
-            // lblCard
+            // lblPhone
             // 
-            this.lblCard.AutoSize = true;
-            this.lblCard.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblCard.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-            this.lblCard.Location = new System.Drawing.Point(85, 186);
-            this.lblCard.Name = "lblCard";
-            this.lblCard.Size = new System.Drawing.Size(12, 17);
-            this.lblCard.TabIndex = 43;
-            this.lblCard.Text = " ";
+            this.lblPhone.AutoSize = true;
+            this.lblPhone.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lblPhone.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.lblPhone.Location = new System.Drawing.Point(85, 186);
+            this.lblPhone.Name = "lblPhone";
+            this.lblPhone.Size = new System.Drawing.Size(12, 17);
+            this.lblPhone.TabIndex = 43;
+            this.lblPhone.Text = " ";
             // 
             // lblName
             // 
@@ -259,16 +259,16 @@ namespace CallClient
             this.lblRankTitle.TabIndex = 41;
             this.lblRankTitle.Text = "综合评价";
             // 
-            // lblCardTitle
+            // lblPhoneTitle
             // 
-            this.lblCardTitle.AutoSize = true;
-            this.lblCardTitle.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblCardTitle.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-            this.lblCardTitle.Location = new System.Drawing.Point(10, 186);
-            this.lblCardTitle.Name = "lblCardTitle";
-            this.lblCardTitle.Size = new System.Drawing.Size(56, 17);
-            this.lblCardTitle.TabIndex = 40;
-            this.lblCardTitle.Text = "手机号码";
+            this.lblPhoneTitle.AutoSize = true;
+            this.lblPhoneTitle.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lblPhoneTitle.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.lblPhoneTitle.Location = new System.Drawing.Point(10, 186);
+            this.lblPhoneTitle.Name = "lblPhoneTitle";
+            this.lblPhoneTitle.Size = new System.Drawing.Size(56, 17);
+            this.lblPhoneTitle.TabIndex = 40;
+            this.lblPhoneTitle.Text = "手机号码";
             // 
             // lblNameTitle
             // 
@@ -514,9 +514,9 @@ namespace CallClient
             this.Index,
             this.status,
             this.banli,
-            this.Content,
-            this.Sender,
-            this.Date});
+            this.NoticeNsrsbh,
+            this.NoticeNsrmc,
+            this.NoticeTsyjnr});
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Window;
             dataGridViewCellStyle3.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -580,50 +580,50 @@ namespace CallClient
             this.banli.ReadOnly = true;
             this.banli.Width = 80;
             // 
-            // Content
+            // NoticeNsrsbh
             // 
-            this.Content.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            this.Content.DataPropertyName = "nsrsbh";
+            this.NoticeNsrsbh.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
+            this.NoticeNsrsbh.DataPropertyName = "nsrsbh";
             dataGridViewCellStyle7.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-            this.Content.DefaultCellStyle = dataGridViewCellStyle7;
-            this.Content.FillWeight = 1F;
-            this.Content.HeaderText = "纳税人识别号";
-            this.Content.Name = "Content";
-            this.Content.ReadOnly = true;
-            this.Content.Width = 200;
+            this.NoticeNsrsbh.DefaultCellStyle = dataGridViewCellStyle7;
+            this.NoticeNsrsbh.FillWeight = 1F;
+            this.NoticeNsrsbh.HeaderText = "纳税人识别号";
+            this.NoticeNsrsbh.Name = "NoticeNsrsbh";
+            this.NoticeNsrsbh.ReadOnly = true;
+            this.NoticeNsrsbh.Width = 200;
             // 
-            // Sender
+            // NoticeNsrmc
             // 
-            this.Sender.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            this.Sender.DataPropertyName = "nsrmc";
+            this.NoticeNsrmc.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
+            this.NoticeNsrmc.DataPropertyName = "nsrmc";
             dataGridViewCellStyle8.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-            this.Sender.DefaultCellStyle = dataGridViewCellStyle8;
-            this.Sender.FillWeight = 1F;
-            this.Sender.HeaderText = "纳税人名称";
-            this.Sender.Name = "Sender";
-            this.Sender.ReadOnly = true;
-            this.Sender.Width = 200;
+            this.NoticeNsrmc.DefaultCellStyle = dataGridViewCellStyle8;
+            this.NoticeNsrmc.FillWeight = 1F;
+            this.NoticeNsrmc.HeaderText = "纳税人名称";
+            this.NoticeNsrmc.Name = "NoticeNsrmc";
+            this.NoticeNsrmc.ReadOnly = true;
+            this.NoticeNsrmc.Width = 200;
             // 
-            // Date
+            // NoticeTsyjnr
             // 
-            this.Date.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.Date.DataPropertyName = "tsyjnr";
+            this.NoticeTsyjnr.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.NoticeTsyjnr.DataPropertyName = "tsyjnr";
             dataGridViewCellStyle9.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-            this.Date.DefaultCellStyle = dataGridViewCellStyle9;
-            this.Date.FillWeight = 1F;
-            this.Date.HeaderText = "说明";
-            this.Date.Name = "Date";
-            this.Date.ReadOnly = true;
+            this.NoticeTsyjnr.DefaultCellStyle = dataGridViewCellStyle9;
+            this.NoticeTsyjnr.FillWeight = 1F;
+            this.NoticeTsyjnr.HeaderText = "说明";
+            this.NoticeTsyjnr.Name = "NoticeTsyjnr";
+            this.NoticeTsyjnr.ReadOnly = true;
             // 
-            // lbl
+            // PicLoading
             // 
-            this.lbl.BackColor = System.Drawing.Color.Transparent;
-            this.lbl.Location = new System.Drawing.Point(5, 5);
-            this.lbl.Name = "lbl";
-            this.lbl.Size = new System.Drawing.Size(942, 585);
-            this.lbl.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-            this.lbl.TabIndex = 32;
-            this.lbl.TabStop = false;
+            this.PicLoading.BackColor = System.Drawing.Color.Transparent;
+            this.PicLoading.Location = new System.Drawing.Point(5, 5);
+            this.PicLoading.Name = "PicLoading";
+            this.PicLoading.Size = new System.Drawing.Size(942, 585);
+            this.PicLoading.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.PicLoading.TabIndex = 32;
+            this.PicLoading.TabStop = false;
             // 
             // loadWorker
             // 
@@ -657,7 +657,7 @@ namespace CallClient
             this.ToolStrip.ResumeLayout(false);
             this.ToolStrip.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.NoticeView)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lbl)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PicLoading)).EndInit();
             this.ResumeLayout(false);
 
         }
@@ -673,7 +673,7 @@ namespace CallClient
         private System.Windows.Forms.Button BtnTaxReg;
         private System.Windows.Forms.DataGridView NsrView;
         private System.ComponentModel.BackgroundWorker loadWorker;
-        private System.Windows.Forms.PictureBox lbl;
+        private System.Windows.Forms.PictureBox PicLoading;
         private System.Windows.Forms.DataGridView NoticeView;
         private System.Windows.Forms.DataGridViewImageColumn yjbz;
         private System.Windows.Forms.DataGridViewTextBoxColumn nsrsbh;
@@ -687,10 +687,10 @@ namespace CallClient
         private System.Windows.Forms.Label LblNoteTitle;
         private System.Windows.Forms.Button BtnCaiji;
         private System.Windows.Forms.Label lblRank;
-        private System.Windows.Forms.Label lblCard;
+        private System.Windows.Forms.Label lblPhone;
         private System.Windows.Forms.Label lblName;
         private System.Windows.Forms.Label lblRankTitle;
-        private System.Windows.Forms.Label lblCardTitle;
+        private System.Windows.Forms.Label lblPhoneTitle;
         private System.Windows.Forms.Label lblNameTitle;
         private System.Windows.Forms.PictureBox PicIdCard;
         private System.Windows.Forms.PictureBox PicFace;
@@ -699,8 +699,8 @@ namespace CallClient
         private System.Windows.Forms.DataGridViewTextBoxColumn Index;
         private System.Windows.Forms.DataGridViewImageColumn status;
         private System.Windows.Forms.DataGridViewTextBoxColumn banli;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Content;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Sender;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Date;
+        private System.Windows.Forms.DataGridViewTextBoxColumn NoticeNsrsbh;
+        private System.Windows.Forms.DataGridViewTextBoxColumn NoticeNsrmc;
+        private System.Windows.Forms.DataGridViewTextBoxColumn NoticeTsyjnr;
     }
 }

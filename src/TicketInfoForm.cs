@@ -99,15 +99,15 @@ namespace CallClient
         private void TicketInfoForm_Load(object sender, EventArgs e)
         {
             //加载组件的默认属性
-            lbl.Size = new Size(this.Width, this.Height);
-            lbl.Location = new Point(0, 0);
+            PicLoading.Size = new Size(this.Width, this.Height);
+            PicLoading.Location = new Point(0, 0);
             // The loading overlay covers the whole form with a transparent background, so only the
             // centred GIF shows while data loads.
-            lbl.BackColor = Color.FromArgb(0,0,0,0);
-            lbl.Parent = this;
+            PicLoading.BackColor = Color.FromArgb(0,0,0,0);
+            PicLoading.Parent = this;
             //加载默认加载中图片
-            lbl.SizeMode = PictureBoxSizeMode.CenterImage;
-            lbl.Image = ResourceHelper.LoadResources("loading.gif");
+            PicLoading.SizeMode = PictureBoxSizeMode.CenterImage;
+            PicLoading.Image = ResourceHelper.LoadResources("loading.gif");
 
             //隐藏控件
             NsrView.AutoGenerateColumns = false;
@@ -144,7 +144,7 @@ namespace CallClient
             taxPayerForm.ApiUrl = ApiUrl;
             // This centres the child over this window. For example, a 957-wide window and a
             // 400-wide child give Left + 278.
-            taxPayerForm.Location = new Point(this.Left + Convert.ToInt32(this.Width - taxPayerForm.Width) / 2, this.Top + Convert.ToInt32(this.Height - taxPayerForm.Height) / 2);
+            taxPayerForm.Location = new Point(this.Left + (this.Width - taxPayerForm.Width) / 2, this.Top + (this.Height - taxPayerForm.Height) / 2);
             taxPayerForm.Show();
             taxPayerForm.BringToFront();
         }
@@ -217,7 +217,7 @@ namespace CallClient
                     // The default message text is tsyjnr from the newest fsrq for this tax number.
                     // If nothing matches, TaxMessageDefault keeps the value from the previous
                     // click.
-                    var m = from x in NsrxxList.Cast<SmzJhxtGetBdNsrxx>()
+                    var m = from x in NsrxxList
                             where x.nsrsbh == item.nsrsbh
                             orderby x.fsrq descending
                             select x;
@@ -231,8 +231,8 @@ namespace CallClient
                     taxMessageForm.CurrentWindow = this.CurrentWindow;
 
                     taxMessageForm.Location = new Point(
-                        this.Left + Convert.ToInt32(this.Width - taxMessageForm.Width) / 2,
-                        this.Top + Convert.ToInt32(this.Height - taxMessageForm.Height) / 2);
+                        this.Left + (this.Width - taxMessageForm.Width) / 2,
+                        this.Top + (this.Height - taxMessageForm.Height) / 2);
                     taxMessageForm.Show();
                     // LoadInfo is called after Show, on the single reused message form.
                     taxMessageForm.LoadInfo(TaxMessageDefault);
@@ -264,17 +264,17 @@ namespace CallClient
             //加载资料
             CompareCode = comparecode;
             //显示加载中数据图标
-            lbl.Show();
-            lbl.BringToFront();
+            PicLoading.Show();
+            PicLoading.BringToFront();
             // If a load is already running, no second load starts: when the running one completes
             // for another code, the new CompareCode is loaded.
             if (!loadWorker.IsBusy) loadWorker.RunWorkerAsync();
         }
 
-        public void SetTruceNameCaijiOk(TaxTrueNameCaiji caijiFrm)
+        public void SetTrueNameCaijiOk(TaxTrueNameCaiji caijiFrm)
         {
             PicCaiji.BackgroundImage = ResourceHelper.LoadResources("Registerd.png");
-            lblCard.Text = caijiFrm.Phone;
+            lblPhone.Text = caijiFrm.Phone;
             // The phone is also written to the current ticket, so later ticket handling sees the
             // newly collected number.
             if (CurrentTicket != null) CurrentTicket.VERIFY_PHONE = caijiFrm.Phone;
@@ -294,9 +294,7 @@ namespace CallClient
             // value.
             ApiUrl = SystemControl.Get("REALNAME_CHECK_API", null);
             //访问桥接api
-            string url = ApiUrl;
-
-            BaishuiModel m = new BaishuiModel(url);
+            BaishuiModel m = new BaishuiModel(ApiUrl);
             //返回对象按键放入字典中
             Dictionary<string, Object> dict = new Dictionary<string, object>();
             //办税员信息
@@ -422,7 +420,7 @@ namespace CallClient
                 if (zsb != null && zsb.result != null)
                 {
                     // The collected phone number goes both on the label and onto the ticket.
-                    lblCard.Text = zsb.result.sjhm;
+                    lblPhone.Text = zsb.result.sjhm;
                     if (CurrentTicket != null) CurrentTicket.VERIFY_PHONE = zsb.result.sjhm;
                     LblNote.Text = zsb.result.bz;
 
@@ -521,7 +519,7 @@ namespace CallClient
                 BtnNotice.Text = string.Format("关联企业({0}/{1})", banli, newSource.Count);
                 setActive(BtnNotice);
             }
-            lbl.Hide();
+            PicLoading.Hide();
             Refresh();
         }
 
@@ -585,7 +583,7 @@ namespace CallClient
         /// <param name="e"></param>
         private void NoticeView_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Column 3 here is Content, which is bound to nsrsbh. The text-column check keeps
+            // Column 3 here is NoticeNsrsbh, which is bound to nsrsbh. The text-column check keeps
             // double clicks on other columns from copying.
             if (e.RowIndex >= 0 && NoticeView.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn && e.ColumnIndex == 3)
             {

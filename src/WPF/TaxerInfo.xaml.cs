@@ -45,7 +45,7 @@ namespace CallClient.WPF
             frm.ShowDialog();
         }
 
-        public void SetTruceNameCaijiOk(TaxTrueNameCaiji caijiFrm)
+        public void SetTrueNameCaijiOk(TaxTrueNameCaiji caijiFrm)
         {
             Model.CaijiImage = ResourceHelper.LoadBitmapSource("Registerd.png");
             Model.PhoneNo = caijiFrm.Phone;

@@ -50,7 +50,7 @@ namespace CallClient.Tests
             Ui.Pump(() => !Ui.Field<BackgroundWorker>(form, "loadWorker").IsBusy);
 
             Assert.Equal("李四", Ui.Field<Label>(form, "lblName").Text);
-            Assert.Equal("13900000000", Ui.Field<Label>(form, "lblCard").Text);
+            Assert.Equal("13900000000", Ui.Field<Label>(form, "lblPhone").Text);
             Assert.Equal("110101199001011234", form.Card.Code);
             var rows = grid.Rows.Cast<DataGridViewRow>().ToList();
             // Deduplicated by tax number; the company handled today ("√") first, then as the API listed them.
@@ -75,7 +75,7 @@ namespace CallClient.Tests
             };
             answer.Start();
             typeof(TicketInfoForm).GetMethod("BtnCaiji_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-            Assert.Equal("13811112222", Ui.Field<Label>(form, "lblCard").Text);
+            Assert.Equal("13811112222", Ui.Field<Label>(form, "lblPhone").Text);
 
             // Registration shows the identity of the ticket being served, also when reopened.
             var register = typeof(TicketInfoForm).GetMethod("BtnTaxReg_Click", BindingFlags.Instance | BindingFlags.NonPublic);
