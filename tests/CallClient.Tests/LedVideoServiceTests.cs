@@ -5,7 +5,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
-using System.Threading.Tasks;
+using System.Threading;
 using Xunit;
 
 namespace CallClient.Tests
@@ -24,9 +24,12 @@ namespace CallClient.Tests
             {
                 host = new ServiceHost(this, new Uri(Url));
                 host.AddServiceEndpoint(typeof(IWCFService), new BasicHttpBinding(), "");
-                // Opened on another thread: under Mono, Open leaves an ambient transaction on its
-                // thread, which the database connections would join and never commit.
-                Task.Run(() => host.Open()).Wait();
+                // Opened on a thread of its own that then ends: under Mono, Open leaves a finished
+                // TransactionScope on its thread, where a database connection would later fail to open
+                // (a pool thread would carry it on to the next background worker).
+                var opener = new Thread(() => host.Open());
+                opener.Start();
+                opener.Join();
             }
 
             public void Read(string text) => Calls.Add("Read " + text);
