@@ -2212,7 +2212,7 @@ namespace CallClient
 
             if (RankMode == 0)
             {
-                this.RateWin.CaptureRuning = false;
+                this.RateWin.CaptureRunning = false;
                 this.RateWin.StopCapture();
             }
         }
@@ -2228,7 +2228,7 @@ namespace CallClient
                 this.BtnCapture.Visible = false;
                 if (RankMode == 0)
                 {
-                    this.RateWin.CaptureRuning = true;
+                    this.RateWin.CaptureRunning = true;
                     this.RateWin.ShowCapture();
                 }
                 AndroidRankSDK.EvaluateClient.printScreen();

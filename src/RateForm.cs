@@ -22,7 +22,7 @@ namespace CallClient
         public MainForm parent;
         public ticket RateTicket;
         public SoundPlayer speech;
-        public bool CaptureRuning = false;
+        public bool CaptureRunning = false;
 
         /// <summary>
         /// 评价窗口
@@ -176,7 +176,7 @@ namespace CallClient
         /// </summary>
         public void PauseCapture()
         {
-            if (CaptureRuning)
+            if (CaptureRunning)
             {
                 StopCapture();
             }
@@ -187,7 +187,7 @@ namespace CallClient
         /// </summary>
         public void ResumeCapture()
         {
-            if (CaptureRuning)
+            if (CaptureRunning)
             {
                 ShowCapture();
             }

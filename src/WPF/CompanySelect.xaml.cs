@@ -14,7 +14,7 @@ namespace CallClient.WPF
         public CompanySelectViewModel Model;
         public BaiShuiSDK.Model.BaishuiModel BSService = new BaiShuiSDK.Model.BaishuiModel(SystemControl.Get("REALNAME_CHECK_API", null));
         public TaxerInfo InfoWindow;
-        public List<BaiShuiSDK.Request.SmzJhxtSaveBlnsr> EnterpisesSelected;
+        public List<BaiShuiSDK.Request.SmzJhxtSaveBlnsr> EnterprisesSelected;
         /// <summary>
         /// Enterprise IDs of existing sub-tickets are passed to the view model so that companies
         /// already linked are left out of the list.
@@ -30,7 +30,7 @@ namespace CallClient.WPF
             this.SubTickets = subticket;
             if (subticket != null)
             {
-                Model.existedCompanys = (from o in subticket
+                Model.existedCompanies = (from o in subticket
                                          select o.ENTERPRISE_ID).ToList();
             }
             this.DataContext = Model;
@@ -70,29 +70,29 @@ namespace CallClient.WPF
             this.DialogResult = true;
             try
             {
-                EnterpisesSelected = new List<BaiShuiSDK.Request.SmzJhxtSaveBlnsr>();
+                EnterprisesSelected = new List<BaiShuiSDK.Request.SmzJhxtSaveBlnsr>();
                 // Walks the full data, not the filtered view. Rows that were checked and then
                 // filtered out of sight are still saved.
-                foreach (BaiShuiSDK.Response.SmzJhxtGetBsyGlqyxx enterpise in this.Model.EnterpiseData)
+                foreach (BaiShuiSDK.Response.SmzJhxtGetBsyGlqyxx enterprise in this.Model.EnterpriseData)
                 {
-                    if (enterpise.IsSelected)
+                    if (enterprise.IsSelected)
                     {
                         BaiShuiSDK.Request.SmzJhxtSaveBlnsr item = new BaiShuiSDK.Request.SmzJhxtSaveBlnsr
                         {
-                            djxh = enterpise.djxh,
-                            nsrmc = enterpise.nsrmc,
-                            nsrsbh = enterpise.nsrsbh
+                            djxh = enterprise.djxh,
+                            nsrmc = enterprise.nsrmc,
+                            nsrsbh = enterprise.nsrsbh
                         };
-                        EnterpisesSelected.Add(item);
+                        EnterprisesSelected.Add(item);
                     }
                 }
                 // When nothing is checked, nothing is saved and no ticket is created.
-                if (EnterpisesSelected != null && EnterpisesSelected.Count > 0)
+                if (EnterprisesSelected != null && EnterprisesSelected.Count > 0)
                 {
                     BaiShuiSDK.Request.SmzJhxtSaveBlnsrRequest request = new BaiShuiSDK.Request.SmzJhxtSaveBlnsrRequest()
                     {
                         tkt_uid = tkt_uid,
-                        datalist = EnterpisesSelected
+                        datalist = EnterprisesSelected
                     };
                     var response = this.BSService.SmzJhxtSaveBlnsr(request);
                     // A missing result counts as success. Only a code other than "00" stops before
@@ -106,7 +106,7 @@ namespace CallClient.WPF
                     // With no sub-ticket list, numbering starts at 0. With N existing sub-tickets
                     // it starts at N+1. For example, 2 existing and 3 selected give 3, 4, 5.
                     int seq = SubTickets == null ? 0 : SubTickets.Count + 1;
-                    foreach (var item in this.EnterpisesSelected)
+                    foreach (var item in this.EnterprisesSelected)
                     {
                         ticket ticket = TicketControl.CreateLinkTicket(CurrentTicket, seq,item.djxh);
                         if (item != null)

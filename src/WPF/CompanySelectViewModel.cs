@@ -17,7 +17,7 @@ namespace CallClient.WPF
     public class CompanySelectViewModel : ViewModelBase
     {
         public BaishuiModel BSService;
-        public List<string> existedCompanys { get; set; }
+        public List<string> existedCompanies { get; set; }
 
         public CompanySelectViewModel()
         {
@@ -37,16 +37,16 @@ namespace CallClient.WPF
             set
             {
                 SetValue<string>(() => Filter, value);
-                if (EnterpiseData != null)
+                if (EnterpriseData != null)
                 {
                     if (string.IsNullOrEmpty(value))
                     {
-                        this.FilteredData = EnterpiseData;
+                        this.FilteredData = EnterpriseData;
                         return;
                     }
                     // The filtered collection holds the same item objects. Checkbox states
                     // therefore survive filtering and are visible to the save step.
-                    var newData = EnterpiseData.ToList().FindAll(o =>
+                    var newData = EnterpriseData.ToList().FindAll(o =>
                      {
                          if (o.nsrmc != null && o.nsrmc.Contains(value))
                          {
@@ -88,8 +88,8 @@ namespace CallClient.WPF
                 List<SmzJhxtGetBsyGlqyxx> datasource = e.Result as List<SmzJhxtGetBsyGlqyxx>;
                 if (datasource != null)
                 {
-                    this.EnterpiseData = new ObservableCollection<SmzJhxtGetBsyGlqyxx>(datasource);
-                    this.FilteredData = EnterpiseData;
+                    this.EnterpriseData = new ObservableCollection<SmzJhxtGetBsyGlqyxx>(datasource);
+                    this.FilteredData = EnterpriseData;
                 }
             }
             this.Loading = false;
@@ -124,7 +124,7 @@ namespace CallClient.WPF
                         }
                         // Companies are matched by djxh against the ENTERPRISE_ID values of
                         // existing sub-tickets.
-                        if (this.existedCompanys == null || !this.existedCompanys.Contains(item.djxh))
+                        if (this.existedCompanies == null || !this.existedCompanies.Contains(item.djxh))
                         {
                             datasource.Add(item);
                         }
@@ -144,10 +144,10 @@ namespace CallClient.WPF
         /// <summary>
         /// 企业信息
         /// </summary>
-        public ObservableCollection<SmzJhxtGetBsyGlqyxx> EnterpiseData
+        public ObservableCollection<SmzJhxtGetBsyGlqyxx> EnterpriseData
         {
-            get => GetValue(() => EnterpiseData);
-            set => SetValue(() => EnterpiseData, value);
+            get => GetValue(() => EnterpriseData);
+            set => SetValue(() => EnterpriseData, value);
         }
 
         public ObservableCollection<SmzJhxtGetBsyGlqyxx> FilteredData

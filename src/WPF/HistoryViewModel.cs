@@ -334,8 +334,8 @@ namespace CallClient.WPF
 
                         string where = "WIN_UID = ";
                         List<ticket> ticketsAll = new List<ticket>();
-                        List<ticket> tickets1 = new List<ticket>();
-                        List<ticket> tickets2 = new List<ticket>();
+                        List<ticket> allWaiting = new List<ticket>();
+                        List<ticket> allCalled = new List<ticket>();
 
                         // Groups the counter's services by priority in ascending order, so each
                         // group's tickets are appended in priority order.
@@ -394,16 +394,16 @@ namespace CallClient.WPF
                             tickets.AddRange(tickets_called_not_waiting);
                             tickets.AddRange(tickets_waiting);
 
-                            // tickets1 collects waiting tickets and tickets2 collects handled ones
+                            // allWaiting collects waiting tickets and allCalled collects handled ones
                             // across all groups. The final list therefore shows every handled
                             // ticket before any waiting one, with priority order kept within each
                             // part.
-                            tickets1.AddRange(tickets_waiting);
+                            allWaiting.AddRange(tickets_waiting);
 
-                            tickets2.AddRange(tickets_called_not_waiting);
+                            allCalled.AddRange(tickets_called_not_waiting);
 
                             // These lookups fill biz and win on the same objects already added to
-                            // tickets1 and tickets2, so the grid sees them. A missing match leaves
+                            // allWaiting and allCalled, so the grid sees them. A missing match leaves
                             // the field null.
                             foreach (ticket ticket in tickets.ToList())
                             {
@@ -448,8 +448,8 @@ namespace CallClient.WPF
 
 
                         }
-                        ticketsAll.AddRange(tickets2);
-                        ticketsAll.AddRange(tickets1);
+                        ticketsAll.AddRange(allCalled);
+                        ticketsAll.AddRange(allWaiting);
 
                         // Replacing the whole list, rather than changing the existing one, is what
                         // lets the property setter notify the bound grid.

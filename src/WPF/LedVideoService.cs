@@ -78,7 +78,7 @@ namespace CallClient.WPF
         public static void ShowOnZHLED(string message, bool alert = true)
         {
             //多线程执行显示信息任务
-            var task = Task.Run(() =>
+            Task.Run(() =>
             {
                 try
                 {
@@ -116,7 +116,7 @@ namespace CallClient.WPF
         public static void ShowOnSyncLED(string message, bool alert = true)
         {
             //多线程执行显示信息任务
-            var task = Task.Run(() =>
+            Task.Run(() =>
             {
                 try
                 {
@@ -153,7 +153,7 @@ namespace CallClient.WPF
         public static void Read(ticket ticket)
         {
             //多线程执行语音任务
-            var task = Task.Run(() =>
+            Task.Run(() =>
             {
                 try
                 {
@@ -197,7 +197,7 @@ namespace CallClient.WPF
         public static void ShowOnWinLED(LedMessage ledMsg, bool alert = true)
         {
             //多线程执行显示信息任务
-            var task = Task.Run(() =>
+            Task.Run(() =>
             {
                 try
                 {
@@ -306,10 +306,10 @@ namespace CallClient.WPF
 
                 // Splitting never yields an empty list, so every list has at least one entry. With
                 // all defaults this gives one CK16A client at address ",".
-                List<string> dlist1 = zhLedDriver.Split(',').ToList();
-                List<string> dlist2 = zhLedAddress.Split(',').ToList();
-                List<string> dlist3 = zhLedCom.Split(',').ToList();
-                var alllist = new List<List<string>>() { dlist1, dlist2, dlist3 };
+                List<string> driverList = zhLedDriver.Split(',').ToList();
+                List<string> addressList = zhLedAddress.Split(',').ToList();
+                List<string> comList = zhLedCom.Split(',').ToList();
+                var alllist = new List<List<string>>() { driverList, addressList, comList };
                 var maxcnt = alllist.Max(x => x.Count);
                 foreach (var item in alllist)
                 {
@@ -327,7 +327,7 @@ namespace CallClient.WPF
                 for (int i = 0; i < maxcnt; i++)
                 {
                     // The address is built as port, then serial, separated by a comma.
-                    LedClient led = new LedClient($"{dlist3[i]},{dlist2[i]}", dlist1[i]);
+                    LedClient led = new LedClient($"{comList[i]},{addressList[i]}", driverList[i]);
                     clientList.Add(led);
                 }
             }

@@ -255,7 +255,7 @@ namespace CallClient.WPF
             DragMove();
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void Close_Click(object sender, RoutedEventArgs e)
         {
             Close();
         }
@@ -425,9 +425,9 @@ namespace CallClient.WPF
                     RANK_WAIT_SECONDS = Convert.ToInt32(SystemControl.Get("RANK_WAIT_SECONDS", "17"));
 
                     logger.Debug("EvaluateClient.initialize()");
-                    EvaluateClient.initialize(timeHead, employee, RANK_WAIT_SECONDS, true, (sate, ret, msg, data) =>
+                    EvaluateClient.initialize(timeHead, employee, RANK_WAIT_SECONDS, true, (state, ret, msg, data) =>
                     {
-                        UiCallBack(sate, ret, msg, data);
+                        UiCallBack(state, ret, msg, data);
                         logger.Debug("EvaluateClient.ShowString(欢迎光临)");
                     });
 

@@ -27,7 +27,7 @@ namespace CallClient.WPF
 {
     public class MainViewModel : ViewModelBase
     {
-        private string PAUSE_RESAON = null;
+        private string PAUSE_REASON = null;
         private string CALL_NOTIFY_FORWARD = null;
         private string CALL_NOTIFY_MODE = null;
         private string CALL_NOTIFY_SMS = null;
@@ -43,7 +43,7 @@ namespace CallClient.WPF
         private string PauseMessage;
         private CallStatus PauseStatus;
 
-        private List<ToolStripItem> PauseResaonBtns = new List<ToolStripItem>();
+        private List<ToolStripItem> PauseReasonBtns = new List<ToolStripItem>();
 
         private int rankSecond = 15;
         public TaxerInfo TicketInfo_v1 = new TaxerInfo();
@@ -104,7 +104,7 @@ namespace CallClient.WPF
             RankReportCollector.Interval = 30000;
             RankReportCollector.Tick += RankReportCollector_Tick;
 
-            PAUSE_RESAON = SystemControl.Get("WIN_PAUSE_REASON", "");
+            PAUSE_REASON = SystemControl.Get("WIN_PAUSE_REASON", "");
             TicketInfo_Version = SystemControl.Get("BS_SHOW_INFO_VER", "0");
             CALL_NOTIFY_FORWARD = SystemControl.Get("CALL_NOTIFY_FORWARD", "0");
             CALL_NOTIFY_MODE = SystemControl.Get("CALL_NOTIFY_MODE", "1");
@@ -124,7 +124,7 @@ namespace CallClient.WPF
             }
             try
             {
-                PauseReasons = PAUSE_RESAON.Split('|').Where(o => !string.IsNullOrEmpty(o)).ToList();
+                PauseReasons = PAUSE_REASON.Split('|').Where(o => !string.IsNullOrEmpty(o)).ToList();
             }
             catch (Exception)
             {
@@ -197,10 +197,10 @@ namespace CallClient.WPF
             get => GetValue(() => CallRepeatCount);
             set => SetValue(() => CallRepeatCount, value);
         }
-        public int WaitingMuns
+        public int WaitingNums
         {
-            get => GetValue(() => WaitingMuns);
-            set => SetValue(() => WaitingMuns, value);
+            get => GetValue(() => WaitingNums);
+            set => SetValue(() => WaitingNums, value);
         }
         public RateWindow RateWin
         {
@@ -363,10 +363,10 @@ namespace CallClient.WPF
             {
                 return new RelayCommand(token =>
                 {
-                    var winIdn = new History(this);
-                    winIdn.Owner = MainBar;
-                    winIdn.WindowStartupLocation = WindowStartupLocation.CenterScreen;
-                    winIdn.ShowDialog();
+                    var historyWindow = new History(this);
+                    historyWindow.Owner = MainBar;
+                    historyWindow.WindowStartupLocation = WindowStartupLocation.CenterScreen;
+                    historyWindow.ShowDialog();
                 });
             }
         }
@@ -376,16 +376,16 @@ namespace CallClient.WPF
             {
                 return new RelayCommand(token =>
                 {
-                    var theme = token as string;
-                    if (string.IsNullOrEmpty(theme))
+                    var lang = token as string;
+                    if (string.IsNullOrEmpty(lang))
                     {
                         return;
                     }
                     var local = LocalConfig.Load();
-                    local.Lang = theme;
+                    local.Lang = lang;
                     local.Save();
-                    Language = theme;
-                    Utils.Info("外接屏幕的显示将切换为：" + theme);
+                    Language = lang;
+                    Utils.Info("外接屏幕的显示将切换为：" + lang);
                 });
             }
         }
@@ -911,7 +911,7 @@ namespace CallClient.WPF
                                 BaishuiModel model = new BaishuiModel(SystemControl.Get("REALNAME_CHECK_API", (string)null));
                                 SmzJhxtCkbjChknsrRequest req = new SmzJhxtCkbjChknsrRequest();
                                 req.tkt_uid = Convert.ToString(t.UID);
-                                req.qhhm = Convert.ToString(t.TKT_ID);
+                                req.qhhm = t.TKT_ID;
                                 var resp = model.SmzJhxtCkbjChknsr(req);
                                 if (resp.result != null && resp.result.code != "00")
                                 {
@@ -983,7 +983,6 @@ namespace CallClient.WPF
                     }
                     if (CurrentEmployee != null && CurrentWindow != null)
                     {
-                        var args = new { name = CurrentWindow.NAME, uid = CurrentWindow.UID, employee = CurrentEmployee.NAME, employeeId = CurrentEmployee.UID };
                         SystemControl.Log(1, string.Format("窗口(uid={0})由{1}恢复服务", CurrentWindow.UID, CurrentEmployee.NAME));
                         //detail log
                         SystemControl.Log(802, "恢复服务", CurrentWindow.UID, CurrentEmployee.UID);
@@ -1100,13 +1099,13 @@ namespace CallClient.WPF
                         Status = CallStatus.pause;
                         ShowMessage = string.Format("暂停业务办理中({0})...", reason);
                         isPause = true;
-                        var lan = SystemControl.Get("LED_WIN_TXT_PAUSE", "\u3000业务暂停");
+                        var ledText = SystemControl.Get("LED_WIN_TXT_PAUSE", "\u3000业务暂停");
                         var local = LocalConfig.Load();
                         if (local.Lang == "english")
                         {
-                            lan = SystemControl.Get("LED_WIN_TXT_PAUSE_EN", "Pause");
+                            ledText = SystemControl.Get("LED_WIN_TXT_PAUSE_EN", "Pause");
                         }
-                        LedVideoService.ShowSyncAndWinLed(lan);
+                        LedVideoService.ShowSyncAndWinLed(ledText);
                         if (RankMode == 1)
                         {
                             EvaluateClient.ShowString(CurrentWindow.LED_TEXT, "业务暂停", System.Drawing.Brushes.Red);
@@ -1309,7 +1308,7 @@ namespace CallClient.WPF
             DesktopSync = false;
             if (RankMode == 0)
             {
-                RateWin.CaptureRuning = false;
+                RateWin.CaptureRunning = false;
                 RateWin.StopCapture();
             }
             if (RankMode == 1)
@@ -1326,7 +1325,7 @@ namespace CallClient.WPF
                 DesktopSync = true;
                 if (RankMode == 0)
                 {
-                    RateWin.CaptureRuning = true;
+                    RateWin.CaptureRunning = true;
                     RateWin.ShowCapture();
                 }
 
@@ -1364,12 +1363,12 @@ namespace CallClient.WPF
                 return;
             }
 
-            WaitingMuns = Convert.ToInt32(e.Result);
+            WaitingNums = Convert.ToInt32(e.Result);
             if (Status == CallStatus.waiting)
             {
-                if(WaitingMuns > 0)
+                if(WaitingNums > 0)
                 {
-                    ShowMessage =string.Format("当前窗口有{0}人正在等候...", WaitingMuns);
+                    ShowMessage =string.Format("当前窗口有{0}人正在等候...", WaitingNums);
                 }
                 else
                 {
@@ -1487,14 +1486,14 @@ namespace CallClient.WPF
             {
                 TimeSpan ts = DateTime.Now - LocalStartTime;
                 var time = "";
-                int Rsec = Convert.ToInt32(ts.TotalSeconds);
-                if (Rsec < 60)
+                int seconds = Convert.ToInt32(ts.TotalSeconds);
+                if (seconds < 60)
                 {
-                    time = string.Format("{0}秒", Rsec);
+                    time = string.Format("{0}秒", seconds);
                 }
                 else
                 {
-                    time = string.Format("{0}分{1}秒", Rsec / 60, Rsec % 60);
+                    time = string.Format("{0}分{1}秒", seconds / 60, seconds % 60);
                 }
                 ShowMessage = string.Format("正在办理[{0}] 序号[{1}] 办理时长[{2}]", 
                     CurrentTicket.biz.NAME, 
@@ -1623,12 +1622,12 @@ namespace CallClient.WPF
                         }
                         Dictionary<String, String> dic = new Dictionary<string, string>();
                         dic.Add("taxhall", BS_SWJG_MC);
-                        dic.Add("biz_name", Convert.ToString(message.getBizName()));
-                        dic.Add("tkt_id", Convert.ToString(message.getTicketID()));
-                        dic.Add("win_name", Convert.ToString(message.getWinNo()));
+                        dic.Add("biz_name", message.getBizName());
+                        dic.Add("tkt_id", message.getTicketID());
+                        dic.Add("win_name", message.getWinNo());
                         dic.Add("remind_num", CALL_NOTIFY_FORWARD);
-                        dic.Add("phone_num", Convert.ToString(message.getVerifyPhone()));
-                        dic.Add("flag", Convert.ToString(message.getTicketStatus()));
+                        dic.Add("phone_num", message.getVerifyPhone());
+                        dic.Add("flag", message.getTicketStatus());
                         String res = HttpHelper.HttpPost(CALL_NOTIFY_SMS, dic);
                         logger.DebugFormat("url:{0};param:{1}; result:{2}", CALL_NOTIFY_SMS, JsonUtils.JsonSerializer(dic), res);
                         logger.Info("发送SMS通知结束");
@@ -1648,23 +1647,23 @@ namespace CallClient.WPF
             {
                 WcfMessage message = (WcfMessage)e.Argument;
                 var zhText = string.Format("请{0}号到{1}", message.Tkt.TKT_ID, message.Win.NAME);
-                var lan = SystemControl.Get("LED_WIN_TXT_CALLING", "请{ticket}到{window}");
+                var ledText = SystemControl.Get("LED_WIN_TXT_CALLING", "请{ticket}到{window}");
                 var local = LocalConfig.Load();
                 if (local.Lang == "english")
                 {
-                    lan = SystemControl.Get("LED_WIN_TXT_CALL_EN", "{ticket},Please go to {window}");
+                    ledText = SystemControl.Get("LED_WIN_TXT_CALL_EN", "{ticket},Please go to {window}");
                 }
-                lan = lan.Replace("{ticket}", message.Tkt.TKT_ID);
-                lan = lan.Replace("{window}", message.Win.NAME);
+                ledText = ledText.Replace("{ticket}", message.Tkt.TKT_ID);
+                ledText = ledText.Replace("{window}", message.Win.NAME);
                 
-                LedMessage winLed = new LedMessage(message.Win.SID, null, lan);
+                LedMessage winLed = new LedMessage(message.Win.SID, null, ledText);
 
                 if (message.isFirstCall)
                 {
                     LedVideoService.ShowOnZHLED(zhText, true);
                 }
                 LedVideoService.ShowOnWinLED(winLed);
-                LedVideoService.ShowOnSyncLED(lan);
+                LedVideoService.ShowOnSyncLED(ledText);
                 LedVideoService.Read(message.Tkt);
                 Notify(message);
                 NotifyRelated(message);

@@ -26,7 +26,7 @@ namespace CallClient.WPF
         /// <summary>
         /// Window that shows the serving employee and collects one rating per ticket; while no
         /// rating is in progress it either waits or mirrors the captured screen, depending on
-        /// CaptureRuning.
+        /// CaptureRunning.
         /// </summary>
         public RateWindow(MainViewModel mainViewModel)
         {
@@ -60,7 +60,7 @@ namespace CallClient.WPF
         public DispatcherTimer timeWatcher;
         public ticket RateTicket;
         public int waitSeconds;
-        public bool CaptureRuning { get; set; }
+        public bool CaptureRunning { get; set; }
         public int RANK_WAIT_SECONDS { get; private set; }
         public RateWindowModel model;
 
@@ -144,7 +144,7 @@ namespace CallClient.WPF
             {
                 LXR_PHONE.Text = t.getVerifyPhone();
             }
-            this.PlayVideo("rate");
+            this.PlaySound("rate");
             // RANK_WAIT_SECONDS is read in Loaded, so a rating started before the window has
             // loaded starts from 0 and submits on the first tick.
             waitSeconds = RANK_WAIT_SECONDS;
@@ -170,19 +170,19 @@ namespace CallClient.WPF
             captureWatcher.Stop();
         }
         /// <summary>
-        /// Pause and Resume change visibility only when CaptureRuning is set; they leave the flag
+        /// Pause and Resume change visibility only when CaptureRunning is set; they leave the flag
         /// itself unchanged.
         /// </summary>
         public void PauseCapture()
         {
-            if (CaptureRuning == true)
+            if (CaptureRunning == true)
             {
                 this.StopCapture();
             }
         }
         public void ResumeCapture()
         {
-            if (CaptureRuning == true)
+            if (CaptureRunning == true)
             {
                 this.ShowCapture();
             }
@@ -269,7 +269,7 @@ namespace CallClient.WPF
         }
 
 
-        public void PlayVideo(string file)
+        public void PlaySound(string file)
         {
             if (speech == null)
             {
@@ -286,7 +286,7 @@ namespace CallClient.WPF
         /// <param name="rank"></param>
         internal void EndRank(int rank)
         {
-            this.PlayVideo("thanks");
+            this.PlaySound("thanks");
 
             if (MainViewModel != null)
             {

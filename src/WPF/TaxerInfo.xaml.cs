@@ -64,7 +64,7 @@ namespace CallClient.WPF
         }
 
 
-        private void Reflesh_Click(object sender, RoutedEventArgs e)
+        private void Refresh_Click(object sender, RoutedEventArgs e)
         {
             if ((Browser.Document != null) && (Browser.Source != null))
             {
@@ -83,8 +83,8 @@ namespace CallClient.WPF
                 Utils.AlertWarning("无企业信息");
                 return;
             }
-            // Analize_URL receives null if BS_YHSCX_URL is not configured.
-            string url = Model.Analize_URL(SystemControl.Get("BS_YHSCX_URL", null), t);
+            // Analyze_URL receives null if BS_YHSCX_URL is not configured.
+            string url = Model.Analyze_URL(SystemControl.Get("BS_YHSCX_URL", null), t);
 
             yihushi y = new yihushi();
             y.Title = "一户式查询：";

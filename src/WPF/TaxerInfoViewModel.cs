@@ -84,25 +84,25 @@ namespace CallClient.WPF
             set { SetValue(() => IsLoading, value); }
         }
 
-        public Visibility IsEnterpriseVisiablity
+        public Visibility IsEnterpriseVisibility
         {
-            get { return GetValue<Visibility>(() => IsEnterpriseVisiablity); }
-            set { SetValue(() => IsEnterpriseVisiablity, value); }
+            get { return GetValue<Visibility>(() => IsEnterpriseVisibility); }
+            set { SetValue(() => IsEnterpriseVisibility, value); }
         }
-        public Visibility IsPersonVisiablity
+        public Visibility IsPersonVisibility
         {
-            get { return GetValue<Visibility>(() => IsPersonVisiablity); }
-            set { SetValue(() => IsPersonVisiablity, value); }
+            get { return GetValue<Visibility>(() => IsPersonVisibility); }
+            set { SetValue(() => IsPersonVisibility, value); }
         }
         public string Name
         {
             get { return GetValue<string>(() => Name); }
             set { SetValue(() => Name, value); }
         }
-        public string CuttentCompany
+        public string CurrentCompany
         {
-            get { return GetValue<string>(() => CuttentCompany); }
-            set { SetValue(() => CuttentCompany, value); }
+            get { return GetValue<string>(() => CurrentCompany); }
+            set { SetValue(() => CurrentCompany, value); }
         }
         public string PhoneNo
         {
@@ -145,13 +145,13 @@ namespace CallClient.WPF
                 {
                     if (value.IS_ENTERPRISE == 1)
                     {
-                        this.IsEnterpriseVisiablity = Visibility.Visible;
-                        this.IsPersonVisiablity = Visibility.Hidden;
+                        this.IsEnterpriseVisibility = Visibility.Visible;
+                        this.IsPersonVisibility = Visibility.Hidden;
                     }
                     else
                     {
-                        this.IsEnterpriseVisiablity = Visibility.Hidden;
-                        this.IsPersonVisiablity = Visibility.Visible;
+                        this.IsEnterpriseVisibility = Visibility.Hidden;
+                        this.IsPersonVisibility = Visibility.Visible;
                         if (Browser != null)
                         {
                             Load_BS_NSR_URL(value);
@@ -181,7 +181,7 @@ namespace CallClient.WPF
                         _ticket.START_TIME = DbHelperSQL.GetServerTime(false);
                         _ticket.STATUS = 4;
                         _ticket.Update();
-                        CuttentCompany = "正在办理:" + string.Format("{0} {1}", _ticket.ENTERPRISE_NAME, ConvertToTaxNo(_ticket.ENTERPRISE_ID));
+                        CurrentCompany = "正在办理:" + string.Format("{0} {1}", _ticket.ENTERPRISE_NAME, ConvertToTaxNo(_ticket.ENTERPRISE_ID));
                     }
                     if (Browser != null)
                     {
@@ -224,7 +224,7 @@ namespace CallClient.WPF
         /// about:blank. An empty or null template is returned unchanged, so a null template reaches
         /// new Uri and throws there.
         /// </summary>
-        public string Analize_URL(string url, ticket t)
+        public string Analyze_URL(string url, ticket t)
         {
             if (t == null)
             {
@@ -253,7 +253,7 @@ namespace CallClient.WPF
                 {
                     if (Browser != null)
                     {
-                        string url = Analize_URL(QueuingSystemSDK.SystemControl.Get("BS_NSR_URL", null), t);
+                        string url = Analyze_URL(QueuingSystemSDK.SystemControl.Get("BS_NSR_URL", null), t);
                         if (Browser.Source != null)
                         {
                             string current_url = Browser.Source.AbsoluteUri;
@@ -321,22 +321,22 @@ namespace CallClient.WPF
                 SetValue(() => SelectedSubTicket, value);
                 if (value != null)
                 {
-                    CuttentCompany = "";
+                    CurrentCompany = "";
                     // Status 0, 4 and 5 get the pending, in-progress and finished prefixes. Any
                     // other status gets no prefix.
                     if(value.STATUS == 0)
                     {
-                        CuttentCompany = "待办：";
+                        CurrentCompany = "待办：";
                     }
                     if(value.STATUS == 4)
                     {
-                        CuttentCompany = "正在办理：";
+                        CurrentCompany = "正在办理：";
                     }
                     if(value.STATUS == 5)
                     {
-                        CuttentCompany = "办结：";
+                        CurrentCompany = "办结：";
                     }    
-                    CuttentCompany += string.Format("{0} {1}",value.ENTERPRISE_NAME, ConvertToTaxNo(value.ENTERPRISE_ID));
+                    CurrentCompany += string.Format("{0} {1}",value.ENTERPRISE_NAME, ConvertToTaxNo(value.ENTERPRISE_ID));
                     Load_BS_NSR_URL(value);
                 }
             }
@@ -471,7 +471,7 @@ namespace CallClient.WPF
             GetDelegaterInfo();
 
 
-            CuttentCompany = "请选择您要办理的企业，点击【开始】按钮开始办理";
+            CurrentCompany = "请选择您要办理的企业，点击【开始】按钮开始办理";
 
         }
 
@@ -484,7 +484,7 @@ namespace CallClient.WPF
             // keeping stale entries.
             if (apiResponse?.code==200 && apiResponse.data != null)
             {
-                ObservableCollection<Enterprise> enterpriseList = new ObservableCollection<Enterprise>
+                EnterpriseList = new ObservableCollection<Enterprise>
                 (
                     apiResponse.data.Select(item => 
                     new Enterprise 
@@ -492,10 +492,8 @@ namespace CallClient.WPF
                         SerialNumber = item.serialNumber, 
                         EnterpriseName = item.serviceTarget, 
                         TaxpayerId = item.serviceTargetCode
-                    }).ToList()
+                    })
                 );
-
-                EnterpriseList = new ObservableCollection<Enterprise>(enterpriseList);
             }
             else
             {
@@ -580,10 +578,10 @@ namespace CallClient.WPF
 
                 if (!string.IsNullOrEmpty(t.ENTERPRISE_ID) && BdNsrxx.result != null && BdNsrxx.result.dataList != null)
                 {
-                    var a = BdNsrxx.result.dataList.Where(o => o.djxh == t.ENTERPRISE_ID).FirstOrDefault();
-                    if (a != null)
+                    var company = BdNsrxx.result.dataList.Where(o => o.djxh == t.ENTERPRISE_ID).FirstOrDefault();
+                    if (company != null)
                     {
-                        t.ENTERPRISE_NAME = a.nsrmc;
+                        t.ENTERPRISE_NAME = company.nsrmc;
                     }
                     else
                     {

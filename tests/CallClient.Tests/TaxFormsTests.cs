@@ -106,7 +106,7 @@ namespace CallClient.Tests
         [Fact]
         public void CompanySelectListsTheLinkedCompaniesNotYetTakenFiltersThemAndEndsLoadingWhenTheLookupFails()
         {
-            var model = new CallClient.WPF.CompanySelectViewModel { BSService = new BaiShuiSDK.Model.BaishuiModel(apiUrl), existedCompanys = new List<string> { "D2" } };
+            var model = new CallClient.WPF.CompanySelectViewModel { BSService = new BaiShuiSDK.Model.BaishuiModel(apiUrl), existedCompanies = new List<string> { "D2" } };
             model.LoadCompany("110101199001011234");
             Ui.Pump(() => !model.Loading);
             Assert.Equal(new[] { "N1", "N3" }, model.FilteredData.Select(c => c.nsrsbh));
@@ -116,7 +116,7 @@ namespace CallClient.Tests
             model.BSService = new BaiShuiSDK.Model.BaishuiModel("http://127.0.0.1:" + TestDb.FreePort() + "/");
             model.LoadCompany("110101199001011234");
             Ui.Pump(() => !model.Loading);
-            Assert.Equal(2, model.EnterpiseData.Count);
+            Assert.Equal(2, model.EnterpriseData.Count);
         }
 
         [Fact]
